@@ -23,7 +23,7 @@ namespace Microsoft.Office.Interop.Excel
         /// </summary>
         [IndexerName("_Default")]
         [DispId(0)]
-        object this[[In][MarshalAs(UnmanagedType.Struct)] object Index]
+        dynamic this[[In][MarshalAs(UnmanagedType.Struct)] object Index]
         { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)][DispId(0)][return: MarshalAs(UnmanagedType.IDispatch)] get; }
     }
 }

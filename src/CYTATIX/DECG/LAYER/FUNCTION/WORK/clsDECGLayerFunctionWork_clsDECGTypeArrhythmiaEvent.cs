@@ -2,10 +2,6 @@ using System;
 using System.Linq;
 using System.Collections.Generic;
 using CYTATIX.DECG.LAYER.TYPE;
-using CYTATIX.DECG.PUBLIC.SET;
-using CYTATIX.DECG.PUBLIC.COMMON;
-using CYTATIX.DECG.PUBLIC.FUNCTION;
-using CYTATIX.DECG.PUBLIC.DEFINE;
 
 namespace CYTATIX.DECG.LAYER.FUNCTION.WORK
 {

@@ -324,9 +324,12 @@ namespace CYTATIX.DECG.LAYER.FUNCTION.WORK.Log
                 Marshal.Copy(bytes, 0, iptr, length);
                 return iptr;
             }
-            finally
+            catch
             {
+                // Freed here only when the copy fails; otherwise the caller owns the memory and
+                // frees it with Marshal.FreeHGlobal once the algorithm is done with it.
                 Marshal.FreeHGlobal(iptr);
+                throw;
             }
         }
         #endregion

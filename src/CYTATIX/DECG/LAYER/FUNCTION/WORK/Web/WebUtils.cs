@@ -24,6 +24,9 @@ namespace CYTATIX.DECG.LAYER.FUNCTION.WORK.Web
 
         public WebUtils()
         {
+            // GB2312, which the 67-byte expiry check decodes, is a code page that net10.0 only
+            // finds once this provider is registered.
+            Encoding.RegisterProvider(CodePagesEncodingProvider.Instance);
             // Subscribing a no-op handler means the event always has a subscriber, so raising it
             // from the request methods does not need a null check.
             this.event_ShowMessage += new delegate_ShowMessage(ShowMessage);

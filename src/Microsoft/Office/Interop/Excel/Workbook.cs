@@ -1,0 +1,15 @@
+namespace Microsoft.Office.Interop.Excel
+{
+    #region Using Directives
+
+    using System.Runtime.InteropServices;
+
+    #endregion
+
+    [ComImport]
+    [Guid("000208DA-0000-0000-C000-000000000046")]
+    [TypeIdentifier]
+    public interface Workbook : _Workbook
+    {
+    }
+}
