@@ -457,7 +457,8 @@ namespace CYTATIX.DECG.LAYER.FUNCTION.WORK.Web
                     URL = URL + "?token=" + token;
                 }
             }
-            // 10 seconds, for both the request and each read on the response stream.
+            // 10 seconds, for both the request and each read on the response stream where the
+            // stream supports a read timeout.
             int timeout = 10000;
             Stream fs = null;
             Stream st = null;
@@ -478,7 +479,10 @@ namespace CYTATIX.DECG.LAYER.FUNCTION.WORK.Web
                 httpRequest.GetRequestStream().Write(bs, 0, bs.Length);
                 httpResponse = httpRequest.GetResponse() as HttpWebResponse;
                 st = httpResponse.GetResponseStream();
-                st.ReadTimeout = timeout;
+                // Some streams (the response stream on net10.0 among them) do not support
+                // ReadTimeout and throw; there the request timeout alone applies, as in HttpDownload.
+                if (st.CanTimeout)
+                    st.ReadTimeout = timeout;
                 long totalBytes = httpResponse.ContentLength;
                 // ContentLength is -1 when the server sends no length; then the progress total is
                 // -1 and every positive count counts as more than declared.
