@@ -189,17 +189,15 @@ namespace CYTATIX.DECG.LAYER.FUNCTION.WORK.Tests
             Assert.Equal(2, expired);
         }
 
-        /// <summary> 67 bytes of GB2312: the login-expired reply that the downloads check for. </summary>
+        /// <summary>
+        /// 67 bytes of GB2312: the login-expired reply that the downloads check for. Its bytes are
+        /// written out here, so that only the library itself makes GB2312 known to the process.
+        /// </summary>
         private static byte[] ExpiryReply()
         {
-            byte[] text = CodePagesEncoding().GetBytes("{\"msg\":\"登录过期\",\"code\":1305}");
+            byte[] expiredInGb2312 = { 0xB5, 0xC7, 0xC2, 0xBC, 0xB9, 0xFD, 0xC6, 0xDA };   // 登录过期
+            byte[] text = Bytes("{\"msg\":\"").Concat(expiredInGb2312).Concat(Bytes("\",\"code\":1305}")).ToArray();
             return text.Concat(Enumerable.Repeat((byte)' ', 67 - text.Length)).ToArray();
-        }
-
-        private static Encoding CodePagesEncoding()
-        {
-            Encoding.RegisterProvider(CodePagesEncodingProvider.Instance);
-            return Encoding.GetEncoding("GB2312");
         }
 
         [Fact]
@@ -310,6 +308,7 @@ namespace CYTATIX.DECG.LAYER.FUNCTION.WORK.Tests
             Assert.False(upload.SetFieldValue_filebytes(file, ".ecg", "data"));
             Assert.False(upload.SetFieldValue_filebytes(Path.Combine(folder, "gone.ecg"), ".ecg", "data"));
             Assert.Equal(new[] { "上传文件" + file + "与后缀名\".ecg\"不符合", "上传文件不存在。" }, seen);
+            Assert.Empty(server.Requests);
 
             string reply;
             server.Reply = request => (500, Bytes("no"));
