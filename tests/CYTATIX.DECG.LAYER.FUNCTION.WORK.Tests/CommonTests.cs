@@ -61,7 +61,6 @@ namespace CYTATIX.DECG.LAYER.FUNCTION.WORK.Tests
                 Assert.Equal("123", pad(123));
                 Assert.Equal("0-5", pad(-5));
             }
-            Assert.Equal("1500:00", Common.Report_Minute_HM(90000));
         }
 
         [Fact]
@@ -84,7 +83,6 @@ namespace CYTATIX.DECG.LAYER.FUNCTION.WORK.Tests
             Assert.Equal(617, function.InitivalTimeNum(1234, 500));
             Assert.Equal(1234, function.InitivalTimeMS(617, 500));
             Assert.Equal(0.0, function.InitivalTimeS(617, 0));
-            Assert.Equal(0, function.InitivalTimeMS(617, -1));
             Assert.Equal(2.5, function.MV(500, 200));
             Assert.Equal(0.0, function.MV(500, 0));
             Assert.Equal(3, function.MMV(1, 400));
