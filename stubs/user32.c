@@ -1,6 +1,8 @@
 /*
  * Stand-in for Windows' user32.dll, which no machine here has: the two calls that
- * Common.CloseWindow makes. FindWindow finds a window by its title on the X display;
+ * Common.CloseWindow makes. FindWindow finds a window by its title on the X display: a title
+ * matches when it equals the caller's either as stored (XFetchName) or as converted to UTF-8
+ * (a title stored as COMPOUND_TEXT or UTF8_STRING, as a client in a UTF-8 locale stores Chinese);
  * PostMessage turns WM_CLOSE into the X window manager's WM_DELETE_WINDOW request.
  * The test build compiles it with gcc -lX11 into libuser32.dll.so, the name under which
  * net10.0 on Linux finds "user32.dll".
@@ -8,6 +10,7 @@
 #include <stdint.h>
 #include <string.h>
 #include <X11/Xlib.h>
+#include <X11/Xutil.h>
 
 #define WM_CLOSE 0x0010
 
@@ -30,17 +33,28 @@ static Display *open_display(void)
 
 static Window find_window(Display *display, Window window, const char *title)
 {
-    char *name = NULL;
+    char *name = NULL, **list = NULL;
+    XTextProperty property;
+    int same = 0, n;
     Window root, parent, *children = NULL, found = 0;
     unsigned int count, i;
 
     if (XFetchName(display, window, &name) && name)
     {
-        int same = strcmp(name, title) == 0;
+        same = strcmp(name, title) == 0;
         XFree(name);
-        if (same)
-            return window;
     }
+    if (!same && XGetWMName(display, window, &property))
+    {
+        if (Xutf8TextPropertyToTextList(display, &property, &list, &n) >= Success && list)
+        {
+            same = n > 0 && strcmp(list[0], title) == 0;
+            XFreeStringList(list);
+        }
+        XFree(property.value);
+    }
+    if (same)
+        return window;
     if (XQueryTree(display, window, &root, &parent, &children, &count))
     {
         for (i = 0; i < count && !found; i++)

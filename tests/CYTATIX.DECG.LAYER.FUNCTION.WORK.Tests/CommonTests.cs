@@ -168,10 +168,12 @@ namespace CYTATIX.DECG.LAYER.FUNCTION.WORK.Tests
             return Process.Start(new ProcessStartInfo("xmessage", new[] { "-title", title, "DECG close test" }) { RedirectStandardOutput = true });
         }
 
-        [Fact]
-        public void CloseWindow_ClosesTheWindowWithThatTitleOnly()
+        [Theory]
+        [InlineData("decg-")]
+        [InlineData("心电提示-")]   // the system's windows carry Chinese titles
+        public void CloseWindow_ClosesTheWindowWithThatTitleOnly(string prefix)
         {
-            string title = "decg-" + Guid.NewGuid().ToString("N");
+            string title = prefix + Guid.NewGuid().ToString("N");
             using Process target = Window(title);
             using Process bystander = Window(title + "-other");
             try
