@@ -1,7 +1,7 @@
 // Stand-in for Microsoft Excel, a COM host program that no machine here has: a plain in-memory
 // workbook with only what clsFunction.WtriteExcel and SaveExcel call. The project's own interop
-// interfaces (Workbook, Sheets, Worksheet, Range) carry [TypeIdentifier], so no other assembly can
-// name them; ExcelInterface implements them at run time (DispatchProxy) and hands each call on to
+// interfaces (Workbook, Application, Sheets, Worksheet, Range) carry [TypeIdentifier], so no other
+// assembly can name them; ExcelInterface implements them at run time (DispatchProxy) and hands each call on to
 // the plain class below that has a member of the same name. It keeps Excel's rules that the code
 // relies on: the used range runs from A1 to the last filled row and column (one cell on an empty
 // sheet), a whole row has 16384 columns and Cells[i] on it is its i-th column, an empty cell's
@@ -41,7 +41,7 @@ namespace ExcelStandIn
     public class StandInWorkbook
     {
         public readonly StandInWorksheet First = new StandInWorksheet();
-        public bool Closed;
+        public bool Closed, Quitted;
 
         /// <summary> The workbook as the library's Microsoft.Office.Interop.Excel.Workbook. </summary>
         public object AsWorkbook() { return ExcelInterface.For("Workbook", this); }
@@ -60,6 +60,14 @@ namespace ExcelStandIn
         public void Close(object SaveChanges, object Filename, object RouteWorkbook)
         {
             Closed = true;
+        }
+
+        /// <summary> The Excel instance that holds the workbook; the workbook answers for it. </summary>
+        public object Application { get { return ExcelInterface.For("Application", this); } }
+
+        public void Quit()
+        {
+            Quitted = true;
         }
     }
 

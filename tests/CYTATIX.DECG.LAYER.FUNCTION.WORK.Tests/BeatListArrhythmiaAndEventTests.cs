@@ -160,6 +160,11 @@ namespace CYTATIX.DECG.LAYER.FUNCTION.WORK.Tests
             Assert.Empty(beatIndices);
             events.LayerFunctionWork_clsDECGTypeArrhythmiaEvent_ArrhythmiaBeatIndex((enumArrhythmiaTypeDefine)999, ref arrhythmias, ref beatIndices);
             Assert.Empty(beatIndices);
+            // A type with a case but no entry in the list marks no beats.
+            events.LayerFunctionWork_clsDECGTypeArrhythmiaEvent_ArrhythmiaBeatIndexNeiBu(enumArrhythmiaTypeDefine.现行现行二联律, ref arrhythmias, ref beatIndices);
+            Assert.Empty(beatIndices);
+            events.LayerFunctionWork_clsDECGTypeArrhythmiaEvent_ArrhythmiaBeatIndex(enumArrhythmiaTypeDefine.现行病理性窦性心动过速, ref arrhythmias, ref beatIndices);
+            Assert.Empty(beatIndices);
 
             List<clsDECGTypeArrhythmia> none = null;
             events.LayerFunctionWork_clsDECGTypeArrhythmiaEvent_ArrhythmiaBeatIndex(enumArrhythmiaTypeDefine.现行逸搏, ref none, ref beatIndices);

@@ -41,6 +41,12 @@ namespace CYTATIX.DECG.LAYER.FUNCTION.WORK.Tests
             Assert.Equal(49, parameters[1]);
             Assert.Equal(8.5, parameters[2]);
             Assert.True(function.UnLoadDLLFunction());
+
+            // An upper-case extension gets its own copy too, and the original stays.
+            string upper = Library("count.dll", "ALGORITHM.DLL");
+            Assert.True(function.LoadDLLFunction(upper, "count"));
+            Assert.True(File.Exists(upper));
+            Assert.True(File.Exists(Path.Combine(folder, "ALGORITHM1.DLL")));
         }
 
         [Fact]
@@ -50,6 +56,8 @@ namespace CYTATIX.DECG.LAYER.FUNCTION.WORK.Tests
             Assert.False(function.LoadDLLFunction(Library("libuser32.dll.so", "user32.dll"), "count"));
             Assert.True(function.UnLoadDLLFunction());
             Assert.False(function.UnLoadDLLFunction());
+            // The function asked for is the one looked up.
+            Assert.False(function.LoadDLLFunction(Library("count.dll", "algorithm.dll"), "total"));
 
             string notALibrary = Path.Combine(folder, "text.dll");
             File.WriteAllText(notALibrary, "no code here");
@@ -91,6 +99,11 @@ namespace CYTATIX.DECG.LAYER.FUNCTION.WORK.Tests
             Assert.Equal("ST", standIn.First.Text(1, 2));
             Assert.Equal("st1", standIn.First.Text(2, 2));
 
+            // Only a header equal to the name is its column: "H" is not "HR".
+            Call("WtriteExcel", new List<string> { "h1" }, false, "H", workbook);
+            Assert.Equal("H", standIn.First.Text(1, 3));
+            Assert.Equal("h1", standIn.First.Text(2, 3));
+
             // Writing the first column again with fewer names blanks its stale rows.
             Call("WtriteExcel", new List<string> { "again" }, false, "HR", workbook);
             Assert.Equal("again", standIn.First.Text(2, 1));
@@ -99,8 +112,9 @@ namespace CYTATIX.DECG.LAYER.FUNCTION.WORK.Tests
 
             string path = Path.Combine(folder, "result.xls");
             Call("SaveExcel", workbook, path);
-            Assert.Equal(new[] { "HR\tST", "again\tst1" }, File.ReadAllLines(path));
+            Assert.Equal(new[] { "HR\tST\tH", "again\tst1\th1" }, File.ReadAllLines(path));
             Assert.True(standIn.Closed);
+            Assert.True(standIn.Quitted);
         }
     }
 }

@@ -17,5 +17,12 @@ namespace Microsoft.Office.Interop.Excel
         /// </summary>
         [DispId(572)]
         Workbooks Workbooks { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)][DispId(572)][return: MarshalAs(UnmanagedType.Interface)] get; }
+
+        /// <summary>
+        /// Ends this Excel instance.
+        /// </summary>
+        [DispId(302)]
+        [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)]
+        void Quit();
     }
 }

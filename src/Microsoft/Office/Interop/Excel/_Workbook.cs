@@ -16,6 +16,12 @@ namespace Microsoft.Office.Interop.Excel
     public interface _Workbook
     {
         /// <summary>
+        /// The Excel instance that holds this workbook.
+        /// </summary>
+        [DispId(148)]
+        Application Application { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)][DispId(148)][return: MarshalAs(UnmanagedType.Interface)] get; }
+
+        /// <summary>
         /// The locale id is inserted as the fourth argument, after the three optional ones. Omitted
         /// arguments are passed as Type.Missing.
         /// </summary>

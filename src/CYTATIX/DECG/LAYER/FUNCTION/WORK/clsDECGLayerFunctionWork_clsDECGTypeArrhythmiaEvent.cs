@@ -126,10 +126,9 @@ namespace CYTATIX.DECG.LAYER.FUNCTION.WORK
                 case enumArrhythmiaTypeDefine.现行频发性房早A脉律不整:
                 case enumArrhythmiaTypeDefine.现行房性期前收缩:
                     BeatIndexI = 2;
-                    // Requires an entry of this type in the list, because the result of Find is
-                    // dereferenced without a check.
+                    // Find returns null when the list holds no entry of this type; then nothing is added.
                     DECGTypeArrhythmia = ListDECGTypeArrhythmia.Find(s => s.ArrhythmiaType.Equals((short)ArrhythmiaTypeDefine));
-                    if (null != DECGTypeArrhythmia.ArrhythmiaEvent && DECGTypeArrhythmia.ArrhythmiaEvent.GetLength(0) > 0)
+                    if (null != DECGTypeArrhythmia && null != DECGTypeArrhythmia.ArrhythmiaEvent && DECGTypeArrhythmia.ArrhythmiaEvent.GetLength(0) > 0)
                     {
                         for (int i = 0; i < DECGTypeArrhythmia.ArrhythmiaEvent.GetLength(0); i++)
                         {
@@ -154,7 +153,7 @@ namespace CYTATIX.DECG.LAYER.FUNCTION.WORK
                 case enumArrhythmiaTypeDefine.现行频发室性期前收缩:
                     BeatIndexI = 3;
                     DECGTypeArrhythmia = ListDECGTypeArrhythmia.Find(s => s.ArrhythmiaType.Equals((short)ArrhythmiaTypeDefine));
-                    if (null != DECGTypeArrhythmia.ArrhythmiaEvent && DECGTypeArrhythmia.ArrhythmiaEvent.GetLength(0) > 0)
+                    if (null != DECGTypeArrhythmia && null != DECGTypeArrhythmia.ArrhythmiaEvent && DECGTypeArrhythmia.ArrhythmiaEvent.GetLength(0) > 0)
                     {
                         for (int i = 0; i < DECGTypeArrhythmia.ArrhythmiaEvent.GetLength(0); i++)
                         {
@@ -174,7 +173,7 @@ namespace CYTATIX.DECG.LAYER.FUNCTION.WORK
                 case enumArrhythmiaTypeDefine.现行频发室性期前收缩diao:
                     BeatIndexI = 3;
                     DECGTypeArrhythmia = ListDECGTypeArrhythmia.Find(s => s.ArrhythmiaType.Equals((short)ArrhythmiaTypeDefine));
-                    if (null != DECGTypeArrhythmia.ArrhythmiaEvent && DECGTypeArrhythmia.ArrhythmiaEvent.GetLength(0) > 0)
+                    if (null != DECGTypeArrhythmia && null != DECGTypeArrhythmia.ArrhythmiaEvent && DECGTypeArrhythmia.ArrhythmiaEvent.GetLength(0) > 0)
                     {
                         for (int i = 0; i < DECGTypeArrhythmia.ArrhythmiaEvent.GetLength(0); i++)
                         {
@@ -194,7 +193,7 @@ namespace CYTATIX.DECG.LAYER.FUNCTION.WORK
                 case enumArrhythmiaTypeDefine.现行lown_ganorge_levine综合征:
                     BeatIndexI = 4;
                     DECGTypeArrhythmia = ListDECGTypeArrhythmia.Find(s => s.ArrhythmiaType.Equals((short)ArrhythmiaTypeDefine));
-                    if (null != DECGTypeArrhythmia.ArrhythmiaEvent && DECGTypeArrhythmia.ArrhythmiaEvent.GetLength(0) > 0)
+                    if (null != DECGTypeArrhythmia && null != DECGTypeArrhythmia.ArrhythmiaEvent && DECGTypeArrhythmia.ArrhythmiaEvent.GetLength(0) > 0)
                     {
                         for (int i = 0; i < DECGTypeArrhythmia.ArrhythmiaEvent.GetLength(0); i++)
                         {
@@ -239,7 +238,7 @@ namespace CYTATIX.DECG.LAYER.FUNCTION.WORK
                 case enumArrhythmiaTypeDefine.现行立卧位或活动等情况下频繁房速或有无持续性可能:
                 case enumArrhythmiaTypeDefine.现行病理性窦性心动过速:
                     DECGTypeArrhythmia = ListDECGTypeArrhythmia.Find(s => s.ArrhythmiaType.Equals((short)ArrhythmiaTypeDefine));
-                    if (null != DECGTypeArrhythmia.ArrhythmiaEvent && DECGTypeArrhythmia.ArrhythmiaEvent.GetLength(0) > 0)
+                    if (null != DECGTypeArrhythmia && null != DECGTypeArrhythmia.ArrhythmiaEvent && DECGTypeArrhythmia.ArrhythmiaEvent.GetLength(0) > 0)
                     {
                         for (int i = 0; i < DECGTypeArrhythmia.ArrhythmiaEvent.GetLength(0); i++)
                         {
@@ -258,7 +257,7 @@ namespace CYTATIX.DECG.LAYER.FUNCTION.WORK
                 case enumArrhythmiaTypeDefine.现行B额外收缩:
                 case enumArrhythmiaTypeDefine.现行结性逸搏心律:
                     DECGTypeArrhythmia = ListDECGTypeArrhythmia.Find(s => s.ArrhythmiaType.Equals((short)ArrhythmiaTypeDefine));
-                    if (null != DECGTypeArrhythmia.ArrhythmiaEvent && DECGTypeArrhythmia.ArrhythmiaEvent.GetLength(0) > 0)
+                    if (null != DECGTypeArrhythmia && null != DECGTypeArrhythmia.ArrhythmiaEvent && DECGTypeArrhythmia.ArrhythmiaEvent.GetLength(0) > 0)
                     {
                         for (int i = 0; i < DECGTypeArrhythmia.ArrhythmiaEvent.GetLength(0); i++)
                         {
@@ -281,7 +280,7 @@ namespace CYTATIX.DECG.LAYER.FUNCTION.WORK
                 case enumArrhythmiaTypeDefine.现行房性期前收缩:
                     BeatIndexI = 2;
                     DECGTypeArrhythmia = ListDECGTypeArrhythmia.Find(s => s.ArrhythmiaType.Equals((short)ArrhythmiaTypeDefine));
-                    if (null != DECGTypeArrhythmia.ArrhythmiaEvent && DECGTypeArrhythmia.ArrhythmiaEvent.GetLength(0) > 0)
+                    if (null != DECGTypeArrhythmia && null != DECGTypeArrhythmia.ArrhythmiaEvent && DECGTypeArrhythmia.ArrhythmiaEvent.GetLength(0) > 0)
                     {
                         for (int i = 0; i < DECGTypeArrhythmia.ArrhythmiaEvent.GetLength(0); i++)
                         {
@@ -302,7 +301,7 @@ namespace CYTATIX.DECG.LAYER.FUNCTION.WORK
                 case enumArrhythmiaTypeDefine.现行频发室性期前收缩:
                     BeatIndexI = 3;
                     DECGTypeArrhythmia = ListDECGTypeArrhythmia.Find(s => s.ArrhythmiaType.Equals((short)ArrhythmiaTypeDefine));
-                    if (null != DECGTypeArrhythmia.ArrhythmiaEvent && DECGTypeArrhythmia.ArrhythmiaEvent.GetLength(0) > 0)
+                    if (null != DECGTypeArrhythmia && null != DECGTypeArrhythmia.ArrhythmiaEvent && DECGTypeArrhythmia.ArrhythmiaEvent.GetLength(0) > 0)
                     {
                         for (int i = 0; i < DECGTypeArrhythmia.ArrhythmiaEvent.GetLength(0); i++)
                         {
@@ -325,7 +324,7 @@ namespace CYTATIX.DECG.LAYER.FUNCTION.WORK
                 case enumArrhythmiaTypeDefine.现行频发室性期前收缩diao:
                     BeatIndexI = 3;
                     DECGTypeArrhythmia = ListDECGTypeArrhythmia.Find(s => s.ArrhythmiaType.Equals((short)ArrhythmiaTypeDefine));
-                    if (null != DECGTypeArrhythmia.ArrhythmiaEvent && DECGTypeArrhythmia.ArrhythmiaEvent.GetLength(0) > 0)
+                    if (null != DECGTypeArrhythmia && null != DECGTypeArrhythmia.ArrhythmiaEvent && DECGTypeArrhythmia.ArrhythmiaEvent.GetLength(0) > 0)
                     {
                         for (int i = 0; i < DECGTypeArrhythmia.ArrhythmiaEvent.GetLength(0); i++)
                         {
@@ -351,7 +350,7 @@ namespace CYTATIX.DECG.LAYER.FUNCTION.WORK
                 case enumArrhythmiaTypeDefine.现行lown_ganorge_levine综合征:
                     BeatIndexI = 4;
                     DECGTypeArrhythmia = ListDECGTypeArrhythmia.Find(s => s.ArrhythmiaType.Equals((short)ArrhythmiaTypeDefine));
-                    if (null != DECGTypeArrhythmia.ArrhythmiaEvent && DECGTypeArrhythmia.ArrhythmiaEvent.GetLength(0) > 0)
+                    if (null != DECGTypeArrhythmia && null != DECGTypeArrhythmia.ArrhythmiaEvent && DECGTypeArrhythmia.ArrhythmiaEvent.GetLength(0) > 0)
                     {
                         for (int i = 0; i < DECGTypeArrhythmia.ArrhythmiaEvent.GetLength(0); i++)
                         {
@@ -371,7 +370,7 @@ namespace CYTATIX.DECG.LAYER.FUNCTION.WORK
                 case enumArrhythmiaTypeDefine.现行左前分支传导阻滞:
                 case enumArrhythmiaTypeDefine.现行左后分支传导阻滞:
                     DECGTypeArrhythmia = ListDECGTypeArrhythmia.Find(s => s.ArrhythmiaType.Equals((short)ArrhythmiaTypeDefine));
-                    if (null != DECGTypeArrhythmia.ArrhythmiaEvent && DECGTypeArrhythmia.ArrhythmiaEvent.GetLength(0) > 0)
+                    if (null != DECGTypeArrhythmia && null != DECGTypeArrhythmia.ArrhythmiaEvent && DECGTypeArrhythmia.ArrhythmiaEvent.GetLength(0) > 0)
                     {
                         for (int i = 0; i < DECGTypeArrhythmia.ArrhythmiaEvent.GetLength(0); i++)
                         {

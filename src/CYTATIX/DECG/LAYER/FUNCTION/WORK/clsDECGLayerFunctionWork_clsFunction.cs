@@ -36,9 +36,9 @@ namespace CYTATIX.DECG.LAYER.FUNCTION.WORK
             //dllPath这个实际上是一个存放dll的路径变化着的文件夹，一个dll被复制到这里，生成一个副本，
             //同时确保也加载原始的dll
             //发现只加载一次是不行的
-            string tmpLoadDllfileName = dllPath.Replace(".dll", "1.dll");
+            string tmpLoadDllfileName = Path.Combine(Path.GetDirectoryName(dllPath), Path.GetFileNameWithoutExtension(dllPath) + "1" + Path.GetExtension(dllPath));
             // File.Copy without overwrite throws if the target exists, so an earlier copy is
-            // deleted first. Replace changes every ".dll" in the path, not only the extension.
+            // deleted first. The copy's name is the file name with "1" before its extension.
             if (File.Exists(tmpLoadDllfileName))
                 File.Delete(tmpLoadDllfileName);
             // The copy is what gets loaded, so the file at dllPath stays free to be replaced while
@@ -50,8 +50,7 @@ namespace CYTATIX.DECG.LAYER.FUNCTION.WORK
                 return false; //加载dll失败
             }
             else {
-                // The function looked up is always the fixed name "count".
-                string str = "count";
+                string str = function;
                 bool islFun = myfun.LoadFun(str);  //加载方法      out       
                 return islFun;
             }
@@ -135,7 +134,10 @@ namespace CYTATIX.DECG.LAYER.FUNCTION.WORK
             // xlExclusive saves with exclusive access. The save overwrites the file at excelPath.
             wb.SaveAs(excelPath, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Excel.XlSaveAsAccessMode.xlExclusive);
             // The workbook is closed without saving again, so it cannot be used after this call.
+            Excel.Application app = wb.Application;
             wb.Close(false);
+            // Each OpenExcel starts its own Excel instance, so it is quit with its workbook.
+            app.Quit();
         }
 
         /// <summary>
@@ -156,7 +158,7 @@ namespace CYTATIX.DECG.LAYER.FUNCTION.WORK
                 }
             }
             // This creates a new Excel.Application COM instance on every call. Any workbook opened
-            // here lives in that instance.
+            // here lives in that instance, which SaveExcel quits.
             Excel.Application app = (Excel.Application)Activator.CreateInstance(Marshal.GetTypeFromCLSID(new Guid("00024500-0000-0000-C000-000000000046")));
             Excel.Workbooks wbs = app.Workbooks;
             if (!File.Exists(excelPath))  //不存在的情况下新建一个Excel
@@ -243,9 +245,9 @@ namespace CYTATIX.DECG.LAYER.FUNCTION.WORK
         }
 
         /// <summary>
-        /// 在Excel的行中查找一个正则表达式匹配包含的字符串(只适合Excle中的一行)(表格列从1开始到vsc.Length)
+        /// 在Excel的行中查找与列名称相同的字符串(只适合Excle中的一行)(表格列从1开始到vsc.Length)
         /// </summary>
-        /// <param name="colNameRgx">字符串正则表达式</param>
+        /// <param name="colNameRgx">列名称</param>
         /// <param name="row">需要进入查找的行</param>
         /// <param name="start">开始位置</param>
         /// <param name="end">结束位置（包含）</param>
@@ -267,10 +269,8 @@ namespace CYTATIX.DECG.LAYER.FUNCTION.WORK
             for (int i = start; i <= end; i++)
             {
                 string t = row.Cells[i].Text;
-                // ColName is used as a regular expression and an unanchored partial match is
-                // enough. "HR" matches a header "HR_max", the first match from the left wins, and
-                // regex metacharacters in a column name are not literal.
-                if (Regex.Match(t, colNameRgx).Success)
+                // Only a header equal to ColName matches, so "HR" does not match "HR_max".
+                if (t == colNameRgx)
                 {
                     return i;
                 }
