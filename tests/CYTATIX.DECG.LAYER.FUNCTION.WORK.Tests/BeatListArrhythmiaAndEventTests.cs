@@ -50,11 +50,11 @@ namespace CYTATIX.DECG.LAYER.FUNCTION.WORK.Tests
             var info = ThreeBeats();
             var list = info.ListBeatDefineInformation;
 
-            // An index out of range repeats the beat before it; 0 keeps the caller's beat.
+            // An index out of range, or 0, gives an empty beat.
             int[] wanted = { 2, 9, 0 };
             List<clsDECGTypeBeat> found = null;
             beats.LayerFunctionWork_clsDECGTypeBeatDefineInformationGet_DECGTypeBeat(ref info, ref wanted, ref found);
-            Assert.Equal(new[] { 200, 200, 200 }, found.Select(b => b.BeatWaveZH.BeatPosition));
+            Assert.Equal(new[] { 200, 0, 0 }, found.Select(b => b.BeatWaveZH == null ? 0 : b.BeatWaveZH.BeatPosition));
             int[] none = null;
             beats.LayerFunctionWork_clsDECGTypeBeatDefineInformationGet_DECGTypeBeat(ref info, ref none, ref found);
             Assert.Empty(found);

@@ -252,7 +252,7 @@ namespace CYTATIX.DECG.LAYER.FUNCTION.WORK.Tests
 
             Assert.True(web.DownloadFile(server.Url + "download", "ecg/2020/a.bin", path, null));
             Assert.Equal("POST", server.Last.Method);
-            Assert.Equal("filePath=ecg/2020/a.bin", server.Last.Text);
+            Assert.Equal("filePath=ecg%2F2020%2Fa.bin", server.Last.Text);
             Assert.Equal(content, File.ReadAllBytes(path));
             Assert.Equal(2500, web.Total);
             Assert.Equal(2500, web.Downloaded);
@@ -292,7 +292,7 @@ namespace CYTATIX.DECG.LAYER.FUNCTION.WORK.Tests
             Assert.Equal(4, parts.Length);
             Assert.Equal("--\r\n", parts[3]);
             Assert.Equal("\r\nContent-Disposition: form-data; name=\"patient\"\r\n\r\n" + Encoding.Latin1.GetString(Bytes("张三")) + "\r\n", parts[1]);
-            Assert.Equal("\r\nContent-Disposition: form-data; name=\"data\"; filename=\"report.ecg\"\r\nContent-Type: multipart/form-data\r\n\r\n"
+            Assert.Equal("\r\nContent-Disposition: form-data; name=\"data\"; filename=\"report.ecg\"\r\nContent-Type: application/octet-stream\r\n\r\n"
                 + Encoding.Latin1.GetString(content) + "\r\n", parts[2]);
         }
 

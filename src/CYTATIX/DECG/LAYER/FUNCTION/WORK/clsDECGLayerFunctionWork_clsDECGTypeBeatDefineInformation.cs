@@ -20,11 +20,11 @@ namespace CYTATIX.DECG.LAYER.FUNCTION.WORK
                 return;
             }
 
-            clsDECGTypeBeat DECGTypeBeat = new clsDECGTypeBeat();
-            // One DECGTypeBeat variable is reused for every pass, so an index that fails lookup
-            // adds whatever the variable held before.
+            // Each pass starts from a new empty beat, so an index that fails lookup adds an empty
+            // beat, not the one before it.
             for (int i = 0; i < BeatIndexArray.GetLength(0); i++)
             {
+                clsDECGTypeBeat DECGTypeBeat = new clsDECGTypeBeat();
                 LayerFunctionWork_clsDECGTypeBeatDefineInformationGet_DECGTypeBeatOne(ref DECGTypeBeatDefineInformation, BeatIndexArray[i], ref DECGTypeBeat);
 
                 ListBeatDefineInformation.Add(DECGTypeBeat);

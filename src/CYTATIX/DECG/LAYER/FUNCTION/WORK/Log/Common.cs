@@ -30,7 +30,8 @@ namespace CYTATIX.DECG.LAYER.FUNCTION.WORK.Log
             // Taken before the wait, so the folder and file follow the call time. The line's own
             // timestamp is read after the wait and can fall in the next hour.
             DateTime now = System.DateTime.Now;
-            while (islogWrite)
+            // The flag is tested and set in one atomic step, so only one caller gets through.
+            while (System.Threading.Interlocked.Exchange(ref islogWrite, true))
             {
                 System.Threading.Thread.Sleep(new Random().Next(200, 800));
             }
@@ -93,7 +94,8 @@ namespace CYTATIX.DECG.LAYER.FUNCTION.WORK.Log
             // the five algorithms. path is joined to filename directly, so it must end with a
             // separator.
             DateTime now = System.DateTime.Now;
-            while (islogWrite)
+            // The flag is tested and set in one atomic step, so only one caller gets through.
+            while (System.Threading.Interlocked.Exchange(ref islogWrite, true))
             {
                 System.Threading.Thread.Sleep(new Random().Next(200, 800));
             }

@@ -228,10 +228,10 @@ namespace CYTATIX.DECG.LAYER.FUNCTION.WORK.Web
             //token不为空是带上token
             if (token != "")
             {
-                // Adding the token changes the caller's dictionary, and Dictionary.Add throws if
-                // it already holds a "token" key, for example when the same dictionary is passed a
-                // second time.
-                param.Add("token", token);
+                // The token goes into a copy, so the caller's dictionary stays as it was and can be
+                // passed again.
+                param = new Dictionary<string, string>(param);
+                param["token"] = token;
             }
             int timeout = 10000;
             using (HttpClient client = new HttpClient())
@@ -311,9 +311,12 @@ namespace CYTATIX.DECG.LAYER.FUNCTION.WORK.Web
                 // ContentLength must equal the number of UTF-8 bytes, not the string length; a
                 // non-ASCII character takes 2 to 4 bytes.
                 webrequest.ContentLength = bs.Length; //设置发送长度，跟bs同样长度
-                webrequest.GetRequestStream().Write(bs, 0, bs.Length);
+                using Stream requestStream = webrequest.GetRequestStream();
+                requestStream.Write(bs, 0, bs.Length);
                 // 发送请求并获取相应回应数据  
-                HttpWebResponse response = webrequest.GetResponse() as HttpWebResponse;
+                // Disposed when the try block is left, also by an exception, which closes the
+                // reader's stream.
+                using HttpWebResponse response = webrequest.GetResponse() as HttpWebResponse;
                 // 直到request.GetResponse()程序才开始向目标网页发送Post请求  
                 StreamReader sr = new StreamReader(response.GetResponseStream());
                 respcontent = sr.ReadToEnd();
@@ -364,15 +367,12 @@ namespace CYTATIX.DECG.LAYER.FUNCTION.WORK.Web
             string tempPath = Path.GetDirectoryName(path) + @"\temp"; //创建临时文件目录
             Directory.CreateDirectory(tempPath);
             string tempFile = tempPath + @"\" + Path.GetFileName(path) + ".temp"; //临时文件
-            // Both files are removed first: the stream opens in Append mode, and File.Move throws
-            // if the target already exists.
+            // The temp file is removed first, as the stream opens in Append mode. An old file at
+            // path is removed only when the download is complete, because File.Move throws if
+            // the target already exists.
             if (File.Exists(tempFile))
             {
                 File.Delete(tempFile);    //存在则删除
-            }
-            if (File.Exists(path))
-            {
-                File.Delete(path);    //存在则删除
             }
             try
             {
@@ -380,7 +380,8 @@ namespace CYTATIX.DECG.LAYER.FUNCTION.WORK.Web
                 {
                     HttpWebRequest httpRequest = WebRequest.Create(urlPath) as HttpWebRequest;
                     httpRequest.Timeout = timeout;
-                    HttpWebResponse httpResponse = httpRequest.GetResponse() as HttpWebResponse;
+                    // Disposed when the block is left, also by an exception, which closes its stream.
+                    using HttpWebResponse httpResponse = httpRequest.GetResponse() as HttpWebResponse;
                     Stream responseStream = httpResponse.GetResponseStream();
                     // Some streams do not support ReadTimeout and throw; the failure is ignored
                     // and the request timeout still applies.
@@ -405,8 +406,8 @@ namespace CYTATIX.DECG.LAYER.FUNCTION.WORK.Web
                             chargeTokenExpired(messge);
                         }
                     }
-                    // Reads 1024-byte chunks until Read returns 0. No length check is made, so a
-                    // short body is still renamed and reported as a success.
+                    // Reads 1024-byte chunks until Read returns 0. A body shorter than the declared
+                    // length is a failure, and the temp file is not renamed.
                     while (osize > 0)
                     {
                         totalDownloadedByte = osize + totalDownloadedByte;
@@ -416,6 +417,12 @@ namespace CYTATIX.DECG.LAYER.FUNCTION.WORK.Web
                     }
                     fs.Close();
                     responseStream.Close();
+                    if (length > 0 && totalDownloadedByte < length)
+                        throw new IOException("下载不完全");
+                    if (File.Exists(path))
+                    {
+                        File.Delete(path);    //存在则删除
+                    }
                     //更名
                     File.Move(tempFile, path);
                     Common.LogWrite("下载" + logPath + "文件成功");
@@ -466,9 +473,8 @@ namespace CYTATIX.DECG.LAYER.FUNCTION.WORK.Web
             HttpWebResponse httpResponse = null;
             try
             {
-                // filePath is not URL-encoded, so characters such as "&" or "+" in it change the
-                // form field that is sent.
-                string param = "filePath=" + filePath;
+                // filePath is URL-encoded, so characters such as "&" or "+" in it stay in the field.
+                string param = "filePath=" + Uri.EscapeDataString(filePath);
                 httpRequest = WebRequest.Create(URL) as HttpWebRequest;
                 httpRequest.Method = "POST";
                 httpRequest.ContentType = "application/x-www-form-urlencoded";
@@ -485,7 +491,7 @@ namespace CYTATIX.DECG.LAYER.FUNCTION.WORK.Web
                     st.ReadTimeout = timeout;
                 long totalBytes = httpResponse.ContentLength;
                 // ContentLength is -1 when the server sends no length; then the progress total is
-                // -1 and every positive count counts as more than declared.
+                // -1 and only the end of the stream ends the download.
                 SetTotalBytes(ref prog, (int)totalBytes);
                 long totalDownloadedByte = 0;
                 byte[] by = new byte[1024];
@@ -525,14 +531,15 @@ namespace CYTATIX.DECG.LAYER.FUNCTION.WORK.Web
                 st.Close();
                 httpRequest.Abort();
                 httpResponse.Close();
-                // The result is true only when the byte count exactly matches ContentLength; short
-                // and long downloads both leave the written file in place and return false.
+                // The result is true only when the byte count matches ContentLength, or when none
+                // was sent; short and long downloads both leave the written file in place and
+                // return false.
                 if (totalDownloadedByte < totalBytes)
                 {
                     event_ShowMessage("下载不完全，请重新下载！", URL);
                     return false;
                 }
-                else if (totalDownloadedByte > totalBytes)
+                else if (totalBytes >= 0 && totalDownloadedByte > totalBytes)
                 {
                     event_ShowMessage("下载数据多于声称大小，请重新下载！", URL);
                     return false;
@@ -555,7 +562,7 @@ namespace CYTATIX.DECG.LAYER.FUNCTION.WORK.Web
                 HttpWebResponse resp = (HttpWebResponse)ex.Response;
                 if (resp != null)
                 {
-                    if (resp.StatusCode.Equals(200))
+                    if (resp.StatusCode.Equals(HttpStatusCode.OK))
                         event_ShowMessage("服务器繁忙，请联系管理员！", URL);
                     else
                         event_ShowMessage("文件不存在或服务器异常，请联系管理员！", URL);
@@ -617,14 +624,24 @@ namespace CYTATIX.DECG.LAYER.FUNCTION.WORK.Web
             http.KeepAlive = true;
             http.ContentType = "application/x-www-form-urlencoded";
             http.ContentLength = postData.Length;
-            Stream newStream = http.GetRequestStream();
+            // Both are disposed when the method is left, also by an exception.
+            using Stream newStream = http.GetRequestStream();
             newStream.Write(postData, 0, postData.Length);
             newStream.Close();
-            HttpWebResponse hp = (HttpWebResponse)http.GetResponse();
+            using HttpWebResponse hp = (HttpWebResponse)http.GetResponse();
             long length = hp.ContentLength;
             Stream s = hp.GetResponseStream();
-            // The buffer is sized from ContentLength, so the method depends on the server sending
-            // a length; an empty body gives an empty array.
+            // The buffer is sized from ContentLength; when the server sends no length, the whole
+            // body is read first and its size is taken. An empty body gives an empty array.
+            if (length < 0)
+            {
+                MemoryStream body = new MemoryStream();
+                s.CopyTo(body);
+                s.Close();
+                length = body.Length;
+                body.Position = 0;
+                s = body;
+            }
             byte[] downBytes = new byte[length];
             if (length != 0)
             {

@@ -78,9 +78,8 @@ namespace CYTATIX.DECG.LAYER.FUNCTION.WORK.Web
         {
             try
             {
-                // A plain substring test: the suffix may appear anywhere in the path, not only at
-                // the end, and case must match.
-                if (!filePath.Contains(suffixName))
+                // The path must end with the suffix, in any letter case.
+                if (!filePath.EndsWith(suffixName, StringComparison.OrdinalIgnoreCase))
                 {
                     event_ShowMessage("上传文件" + filePath + "与后缀名\"" + suffixName + "\"不符合", "");
                     return false;
@@ -92,12 +91,12 @@ namespace CYTATIX.DECG.LAYER.FUNCTION.WORK.Web
                 }
                 FileStream fileStream = new FileStream(filePath, FileMode.Open, FileAccess.Read);
                 byte[] bytes = new byte[fileStream.Length];
-                // A single Read is trusted to fill the whole buffer; the part is sent with the
-                // multipart/form-data type, not the file's own type.
+                // A single Read is trusted to fill the whole buffer; the part is sent as plain
+                // binary data (application/octet-stream).
                 fileStream.Read(bytes, 0, bytes.Length);
                 fileStream.Close();
                 fileStream.Dispose();
-                SetFieldValue(fieldname, Path.GetFileName(filePath), "multipart/form-data", bytes);
+                SetFieldValue(fieldname, Path.GetFileName(filePath), "application/octet-stream", bytes);
                 return true;
             }
             catch (Exception ex)
@@ -113,7 +112,8 @@ namespace CYTATIX.DECG.LAYER.FUNCTION.WORK.Web
         /// </summary>
         public bool UploadPost(string requestUrl, out string responseText)
         {
-            WebClient client = new WebClient();
+            // Disposed when the method is left, on success or failure.
+            using WebClient client = new WebClient();
             client.Headers.Add("Content-Type", "multipart/form-data; boundary=" + boundary);
             byte[] responseArray;
             // The body is merged before the try block, so a failure while merging is not caught
