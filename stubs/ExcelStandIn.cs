@@ -1,8 +1,8 @@
 // Stand-in for Microsoft Excel, a COM host program that no machine here has: a plain in-memory
 // workbook with only what clsFunction.WtriteExcel and SaveExcel call. The project's own interop
 // interfaces (Workbook, Application, Sheets, Worksheet, Range) carry [TypeIdentifier], so no other
-// assembly can name them; ExcelInterface implements them at run time (DispatchProxy) and hands each call on to
-// the plain class below that has a member of the same name. It keeps Excel's rules that the code
+// assembly can name them; ExcelInterface implements them at run time (DispatchProxy) and hands
+// each call on to the plain class below that has a member of the same name. It keeps Excel's rules that the code
 // relies on: the used range runs from A1 to the last filled row and column (one cell on an empty
 // sheet), a whole row has 16384 columns and Cells[i] on it is its i-th column, an empty cell's
 // Text is "" and writing "" empties a cell. SaveAs writes the first sheet as plain text: a line a

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
-using System.Text.RegularExpressions;
 using System.Runtime.InteropServices;
 using Excel= Microsoft.Office.Interop.Excel;
 using CYTATIX.DECG.LAYER.FUNCTION.WORK.DLL;

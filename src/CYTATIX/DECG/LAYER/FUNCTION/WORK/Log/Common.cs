@@ -35,7 +35,6 @@ namespace CYTATIX.DECG.LAYER.FUNCTION.WORK.Log
             {
                 System.Threading.Thread.Sleep(new Random().Next(200, 800));
             }
-            islogWrite = true;
             try
             {
                 string path = System.AppDomain.CurrentDomain.BaseDirectory + @"//Log//" + now.Year.ToString() + "-" + now.Month.ToString() + "-" + now.Day.ToString() + "//";
@@ -99,7 +98,6 @@ namespace CYTATIX.DECG.LAYER.FUNCTION.WORK.Log
             {
                 System.Threading.Thread.Sleep(new Random().Next(200, 800));
             }
-            islogWrite = true;
             try
             {               
                 if (! Directory.Exists(path))
