@@ -357,9 +357,8 @@ namespace CYTATIX.DECG.LAYER.FUNCTION.WORK.Log
                 IntPtr ptrWnd = FindWindow(null, message);   // 根据窗口标题找到窗口
                 if (ptrWnd != IntPtr.Zero)
                 {
-                    // 0x10 is WM_CLOSE. PostMessage returns at once, without waiting for the
-                    // window to close.
-                    PostMessage(ptrWnd, 0x10, IntPtr.Zero, IntPtr.Zero);
+                    // PostMessage returns at once, without waiting for the window to close.
+                    PostMessage(ptrWnd, WM_CLOSE, IntPtr.Zero, IntPtr.Zero);
                 }
             }
             catch
