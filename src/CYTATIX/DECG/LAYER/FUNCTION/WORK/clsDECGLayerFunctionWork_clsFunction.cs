@@ -12,7 +12,7 @@ namespace CYTATIX.DECG.LAYER.FUNCTION.WORK
         /// <summary>
         /// One loader per instance, so its load state covers only the last loaded dll.
         /// </summary>
-        CYTATIX.DECG.LAYER.FUNCTION.WORK.DLL.DynamicLoadingDll myfun = new CYTATIX.DECG.LAYER.FUNCTION.WORK.DLL.DynamicLoadingDll();       
+        CYTATIX.DECG.LAYER.FUNCTION.WORK.DLL.DynamicLoadingDll myDll = new CYTATIX.DECG.LAYER.FUNCTION.WORK.DLL.DynamicLoadingDll();       
         
         #region 动态加载dll
         /// <summary>
@@ -43,15 +43,14 @@ namespace CYTATIX.DECG.LAYER.FUNCTION.WORK
             // The copy is what gets loaded, so the file at dllPath stays free to be replaced while
             // the copy is in use.
             File.Copy(dllPath, tmpLoadDllfileName);
-            bool islDll = myfun.LoadDll(tmpLoadDllfileName);   //加载dll      
-            if (!islDll)
+            bool isLoadDll = myDll.LoadDll(tmpLoadDllfileName);   //加载dll      
+            if (!isLoadDll)
             {
                 return false; //加载dll失败
             }
             else {
-                string str = function;
-                bool islFun = myfun.LoadFun(str);  //加载方法      out       
-                return islFun;
+                bool isLoadFun = myDll.LoadFun(function);  //加载方法      out       
+                return isLoadFun;
             }
         }
 
@@ -66,7 +65,7 @@ namespace CYTATIX.DECG.LAYER.FUNCTION.WORK
         public object RunDLLFunction(object[] Parameters, Type[] ParameterTypes, CYTATIX.DECG.LAYER.TYPE.Dispath_Type.Enum_Type.ModePass[] themode, Type Type_Return)
         {
             //根据是否 ref传入参数修改内容，这是使用反射的一个副作用，必须注意
-            return myfun.Invoke(Parameters, ParameterTypes, themode, Type_Return);
+            return myDll.Invoke(Parameters, ParameterTypes, themode, Type_Return);
         }
 
         /// <summary>
@@ -75,7 +74,7 @@ namespace CYTATIX.DECG.LAYER.FUNCTION.WORK
         /// <returns></returns>
         public bool UnLoadDLLFunction()
         {
-            return myfun.UnLoadDll();
+            return myDll.UnLoadDll();
         }        
         #endregion
 
@@ -213,22 +212,22 @@ namespace CYTATIX.DECG.LAYER.FUNCTION.WORK
             //*多线程注意事项 
             /*********类、函数同步锁、事件锁、静态对象锁、标志*************/
             //2.从字典列表中查找某列中的指定列（单独一行）================================================
-            int CountNo = TheCellColYouWant(ColName, ws1.Rows[1], 1, colCount);
+            int ColNo = TheCellColYouWant(ColName, ws1.Rows[1], 1, colCount);
             // Columns are 1-based, so 0 from TheCellColYouWant means no header matched.
-            if (CountNo == 0) // 如果没有此列存在，加此列，直接从下一列开始就好
+            if (ColNo == 0) // 如果没有此列存在，加此列，直接从下一列开始就好
             {
                 // The new column goes right after the last used column.
                 ++colCount; //EXCEL  中有索引为0的死角，所有从1开始，0刚好为死角
                 ws1.Cells[1, colCount] = ColName; //赋值表头
-                CountNo = colCount;
+                ColNo = colCount;
             }
             //3.开始赋值================================================================================
             for (int i = 0; i < caseNames.Count; i++)
             {
                 // Text format is set before the value is written, so Excel keeps values such as
                 // "007" or "1E3" as strings instead of converting them to numbers.
-                ws1.Cells[i + 2, CountNo].NumberFormat = "@";
-                ws1.Cells[i + 2, CountNo] = caseNames[i];  //在col一列中
+                ws1.Cells[i + 2, ColNo].NumberFormat = "@";
+                ws1.Cells[i + 2, ColNo] = caseNames[i];  //在col一列中
             }
 
             //如果表格原本的存在的数据比现在要写入的数据多则空余空间充零（这个问题应该在不同的测试结果上进行分列输出 行1是特定的和出入数据等信息）
@@ -238,7 +237,7 @@ namespace CYTATIX.DECG.LAYER.FUNCTION.WORK
                 // i runs 6..9 and blanks rows 8..11.
                 for (int i = caseNames.Count; i < rowCount; i++)
                 {
-                    ws1.Cells[i + 2, CountNo] = "";
+                    ws1.Cells[i + 2, ColNo] = "";
                 }
             }
         }
@@ -246,12 +245,12 @@ namespace CYTATIX.DECG.LAYER.FUNCTION.WORK
         /// <summary>
         /// 在Excel的行中查找与列名称相同的字符串(只适合Excle中的一行)(表格列从1开始到vsc.Length)
         /// </summary>
-        /// <param name="colNameRgx">列名称</param>
+        /// <param name="colName">列名称</param>
         /// <param name="row">需要进入查找的行</param>
         /// <param name="start">开始位置</param>
         /// <param name="end">结束位置（包含）</param>
         /// <returns></returns>
-        private int TheCellColYouWant(string colNameRgx, Excel.Range row, int start, int end)
+        private int TheCellColYouWant(string colName, Excel.Range row, int start, int end)
         {
             int col = row.Columns.Count;
             int rows = row.Rows.Count;
@@ -269,7 +268,7 @@ namespace CYTATIX.DECG.LAYER.FUNCTION.WORK
             {
                 string t = row.Cells[i].Text;
                 // Only a header equal to ColName matches, so "HR" does not match "HR_max".
-                if (t == colNameRgx)
+                if (t == colName)
                 {
                     return i;
                 }
@@ -291,7 +290,7 @@ namespace CYTATIX.DECG.LAYER.FUNCTION.WORK
             // Values 0..9 are padded to two digits, so 7 becomes "07". Larger values are
             // unchanged, and a negative value such as -5 becomes "0-5".
             if (Num > 9)
-                return Num.ToString().ToString();
+                return Num.ToString();
             else
                 return ("0" + Num.ToString());
         }
@@ -493,7 +492,7 @@ namespace CYTATIX.DECG.LAYER.FUNCTION.WORK
 
             int tempHr = 0;
             if (tempSumInterval != 0)
-                tempHr = (int)System.Math.Round((double)(templist.Count * 60f * 1000f / IntervalToMs(tempSumInterval, sample)));  //防止除数为0
+                tempHr = (int)System.Math.Round(templist.Count * 60f * 1000f / IntervalToMs(tempSumInterval, sample));  //防止除数为0
 
             return tempHr;
         }
@@ -534,9 +533,7 @@ namespace CYTATIX.DECG.LAYER.FUNCTION.WORK
         /// <returns></returns>
         public static bool GetIsWindow()
         {
-            bool IsWindow = true;
-
-            return IsWindow;
+            return true;
         }
         #region ADRA  算法系列
         #region  基本时间算法
