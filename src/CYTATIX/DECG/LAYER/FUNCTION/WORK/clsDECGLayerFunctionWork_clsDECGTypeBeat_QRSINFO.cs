@@ -19,11 +19,11 @@ namespace CYTATIX.DECG.LAYER.FUNCTION.WORK
               , ref clsDECGTypeBeat DECGTypeBeat
              )
         {
-            short orgTmp_true;
-            short orgTmp_fileds;
+            short mBeatTypeCode;
+            short mBeatTypePersonSet;
 
             enumBeatTypeDefine mBeatType;
-            short tmpBool;
+            short mBeatType1;
 
             short mBeatDiagnoisisR_PType;
             short mBeatDiagnoisisQrsType;
@@ -36,21 +36,21 @@ namespace CYTATIX.DECG.LAYER.FUNCTION.WORK
                     // BeatTypePersonSet starts as 1 when a person set the value and 0 when the
                     // analysis did. Two is then always added, so the stored value is 2 for an
                     // automatic result and 3 for a manual one.
-                    orgTmp_true = (short)mBeatType; if (!isPersonSet) orgTmp_fileds = 0; else orgTmp_fileds = 1;
-                    tmpBool = tempDECGLayerFunctionWork_clsDECGTypeBeat.LayerFunctionWork_clsDECGTypeBeat_DECGTypeBeatType1(mBeatType);
+                    mBeatTypeCode = (short)mBeatType; if (!isPersonSet) mBeatTypePersonSet = 0; else mBeatTypePersonSet = 1;
+                    mBeatType1 = tempDECGLayerFunctionWork_clsDECGTypeBeat.LayerFunctionWork_clsDECGTypeBeat_DECGTypeBeatType1(mBeatType);
                     // The added 2 is the same in every case, so readers can depend on it being
                     // present. Changing it here means changing every other case as well.
-                    orgTmp_fileds += 2;
-                    DECGTypeBeat.BeatType.BeatType =orgTmp_true;
-                    DECGTypeBeat.BeatType.BeatTypePersonSet =orgTmp_fileds;
+                    mBeatTypePersonSet += 2;
+                    DECGTypeBeat.BeatType.BeatType =mBeatTypeCode;
+                    DECGTypeBeat.BeatType.BeatTypePersonSet =mBeatTypePersonSet;
                     break;
                 case enumQrsType.NormalAVB:
                     mBeatType = enumBeatTypeDefine.isNormalAVB;
-                    orgTmp_true = (short)mBeatType; if (!isPersonSet) orgTmp_fileds = 0; else orgTmp_fileds = 1;
-                    tmpBool = tempDECGLayerFunctionWork_clsDECGTypeBeat.LayerFunctionWork_clsDECGTypeBeat_DECGTypeBeatType1(mBeatType);
-                    orgTmp_fileds += 2;
-                    DECGTypeBeat.BeatType.BeatType =orgTmp_true;
-                    DECGTypeBeat.BeatType.BeatTypePersonSet =orgTmp_fileds;
+                    mBeatTypeCode = (short)mBeatType; if (!isPersonSet) mBeatTypePersonSet = 0; else mBeatTypePersonSet = 1;
+                    mBeatType1 = tempDECGLayerFunctionWork_clsDECGTypeBeat.LayerFunctionWork_clsDECGTypeBeat_DECGTypeBeatType1(mBeatType);
+                    mBeatTypePersonSet += 2;
+                    DECGTypeBeat.BeatType.BeatType =mBeatTypeCode;
+                    DECGTypeBeat.BeatType.BeatTypePersonSet =mBeatTypePersonSet;
                     // R_PType 1 is the diagnosis code this case shares with NormalInner,
                     // NormalVeb, InnerCommon, Non_QRS_NonSinus and Q_Normal. The diagnosis
                     // person-set value is a plain 0 or 1 and has no added 2.
@@ -63,11 +63,11 @@ namespace CYTATIX.DECG.LAYER.FUNCTION.WORK
                     break;
                 case enumQrsType.NormalInner:
                     mBeatType = enumBeatTypeDefine.isNormalInner;
-                    orgTmp_true = (short)mBeatType; if (!isPersonSet) orgTmp_fileds = 0; else orgTmp_fileds = 1;
-                    tmpBool = tempDECGLayerFunctionWork_clsDECGTypeBeat.LayerFunctionWork_clsDECGTypeBeat_DECGTypeBeatType1(mBeatType);
-                    orgTmp_fileds += 2;
-                    DECGTypeBeat.BeatType.BeatType =orgTmp_true;
-                    DECGTypeBeat.BeatType.BeatTypePersonSet =orgTmp_fileds;
+                    mBeatTypeCode = (short)mBeatType; if (!isPersonSet) mBeatTypePersonSet = 0; else mBeatTypePersonSet = 1;
+                    mBeatType1 = tempDECGLayerFunctionWork_clsDECGTypeBeat.LayerFunctionWork_clsDECGTypeBeat_DECGTypeBeatType1(mBeatType);
+                    mBeatTypePersonSet += 2;
+                    DECGTypeBeat.BeatType.BeatType =mBeatTypeCode;
+                    DECGTypeBeat.BeatType.BeatTypePersonSet =mBeatTypePersonSet;
                     mBeatDiagnoisisR_PType = 1;
                     if (!isPersonSet) mBeatDiagnoisisPersonSet = 0; else mBeatDiagnoisisPersonSet = 1;
                     DECGTypeBeat.BeatDiagnoisisType.BeatDiagnoisisR_PType =mBeatDiagnoisisR_PType;
@@ -76,11 +76,11 @@ namespace CYTATIX.DECG.LAYER.FUNCTION.WORK
                 case enumQrsType.NormalVeb:
 
                     mBeatType = enumBeatTypeDefine.isNormalVeb;
-                    orgTmp_true = (short)mBeatType; if (!isPersonSet) orgTmp_fileds = 0; else orgTmp_fileds = 1;
-                    tmpBool = tempDECGLayerFunctionWork_clsDECGTypeBeat.LayerFunctionWork_clsDECGTypeBeat_DECGTypeBeatType1(mBeatType);
-                    orgTmp_fileds += 2;
-                    DECGTypeBeat.BeatType.BeatType =orgTmp_true;
-                    DECGTypeBeat.BeatType.BeatTypePersonSet =orgTmp_fileds;
+                    mBeatTypeCode = (short)mBeatType; if (!isPersonSet) mBeatTypePersonSet = 0; else mBeatTypePersonSet = 1;
+                    mBeatType1 = tempDECGLayerFunctionWork_clsDECGTypeBeat.LayerFunctionWork_clsDECGTypeBeat_DECGTypeBeatType1(mBeatType);
+                    mBeatTypePersonSet += 2;
+                    DECGTypeBeat.BeatType.BeatType =mBeatTypeCode;
+                    DECGTypeBeat.BeatType.BeatTypePersonSet =mBeatTypePersonSet;
                     mBeatDiagnoisisR_PType = 1;
                     if (!isPersonSet) mBeatDiagnoisisPersonSet = 0; else mBeatDiagnoisisPersonSet = 1;
                     DECGTypeBeat.BeatDiagnoisisType.BeatDiagnoisisR_PType =mBeatDiagnoisisR_PType;
@@ -89,11 +89,11 @@ namespace CYTATIX.DECG.LAYER.FUNCTION.WORK
                 case enumQrsType.InnerCommon:
 
                     mBeatType = enumBeatTypeDefine.isInnerCommon;
-                    orgTmp_true = (short)mBeatType; if (!isPersonSet) orgTmp_fileds = 0; else orgTmp_fileds = 1;
-                    tmpBool = tempDECGLayerFunctionWork_clsDECGTypeBeat.LayerFunctionWork_clsDECGTypeBeat_DECGTypeBeatType1(mBeatType);
-                    orgTmp_fileds += 2;
-                    DECGTypeBeat.BeatType.BeatType =orgTmp_true;
-                    DECGTypeBeat.BeatType.BeatTypePersonSet =orgTmp_fileds;
+                    mBeatTypeCode = (short)mBeatType; if (!isPersonSet) mBeatTypePersonSet = 0; else mBeatTypePersonSet = 1;
+                    mBeatType1 = tempDECGLayerFunctionWork_clsDECGTypeBeat.LayerFunctionWork_clsDECGTypeBeat_DECGTypeBeatType1(mBeatType);
+                    mBeatTypePersonSet += 2;
+                    DECGTypeBeat.BeatType.BeatType =mBeatTypeCode;
+                    DECGTypeBeat.BeatType.BeatTypePersonSet =mBeatTypePersonSet;
                     mBeatDiagnoisisR_PType = 1;
                     if (!isPersonSet) mBeatDiagnoisisPersonSet = 0; else mBeatDiagnoisisPersonSet = 1;
                     DECGTypeBeat.BeatDiagnoisisType.BeatDiagnoisisR_PType =mBeatDiagnoisisR_PType;
@@ -102,71 +102,71 @@ namespace CYTATIX.DECG.LAYER.FUNCTION.WORK
                 case enumQrsType.Interpolation:
 
                     mBeatType = enumBeatTypeDefine.isInterpolation;
-                    orgTmp_true = (short)mBeatType; if (!isPersonSet) orgTmp_fileds = 0; else orgTmp_fileds = 1;
-                    tmpBool = tempDECGLayerFunctionWork_clsDECGTypeBeat.LayerFunctionWork_clsDECGTypeBeat_DECGTypeBeatType1(mBeatType);
-                    orgTmp_fileds += 2;
-                    DECGTypeBeat.BeatType.BeatType =orgTmp_true;
-                    DECGTypeBeat.BeatType.BeatTypePersonSet =orgTmp_fileds;
+                    mBeatTypeCode = (short)mBeatType; if (!isPersonSet) mBeatTypePersonSet = 0; else mBeatTypePersonSet = 1;
+                    mBeatType1 = tempDECGLayerFunctionWork_clsDECGTypeBeat.LayerFunctionWork_clsDECGTypeBeat_DECGTypeBeatType1(mBeatType);
+                    mBeatTypePersonSet += 2;
+                    DECGTypeBeat.BeatType.BeatType =mBeatTypeCode;
+                    DECGTypeBeat.BeatType.BeatTypePersonSet =mBeatTypePersonSet;
                     break;
                 case enumQrsType.J:
                     mBeatType = enumBeatTypeDefine.isJ;
-                    orgTmp_true = (short)mBeatType; if (!isPersonSet) orgTmp_fileds = 0; else orgTmp_fileds = 1;
-                    tmpBool = tempDECGLayerFunctionWork_clsDECGTypeBeat.LayerFunctionWork_clsDECGTypeBeat_DECGTypeBeatType1(mBeatType);
-                    orgTmp_fileds += 2;
-                    DECGTypeBeat.BeatType.BeatType =orgTmp_true;
-                    DECGTypeBeat.BeatType.BeatTypePersonSet =orgTmp_fileds;
+                    mBeatTypeCode = (short)mBeatType; if (!isPersonSet) mBeatTypePersonSet = 0; else mBeatTypePersonSet = 1;
+                    mBeatType1 = tempDECGLayerFunctionWork_clsDECGTypeBeat.LayerFunctionWork_clsDECGTypeBeat_DECGTypeBeatType1(mBeatType);
+                    mBeatTypePersonSet += 2;
+                    DECGTypeBeat.BeatType.BeatType =mBeatTypeCode;
+                    DECGTypeBeat.BeatType.BeatTypePersonSet =mBeatTypePersonSet;
                     break;
                 case enumQrsType.Paced:
                     mBeatType = enumBeatTypeDefine.isPaced;
-                    orgTmp_true = (short)mBeatType; if (!isPersonSet) orgTmp_fileds = 0; else orgTmp_fileds = 1;
-                    tmpBool = tempDECGLayerFunctionWork_clsDECGTypeBeat.LayerFunctionWork_clsDECGTypeBeat_DECGTypeBeatType1(mBeatType);
-                    orgTmp_fileds += 2;
-                    DECGTypeBeat.BeatType.BeatType =orgTmp_true;
-                    DECGTypeBeat.BeatType.BeatTypePersonSet =orgTmp_fileds;
+                    mBeatTypeCode = (short)mBeatType; if (!isPersonSet) mBeatTypePersonSet = 0; else mBeatTypePersonSet = 1;
+                    mBeatType1 = tempDECGLayerFunctionWork_clsDECGTypeBeat.LayerFunctionWork_clsDECGTypeBeat_DECGTypeBeatType1(mBeatType);
+                    mBeatTypePersonSet += 2;
+                    DECGTypeBeat.BeatType.BeatType =mBeatTypeCode;
+                    DECGTypeBeat.BeatType.BeatTypePersonSet =mBeatTypePersonSet;
 
                     break;
                 case enumQrsType.PacedFusion:
                     mBeatType = enumBeatTypeDefine.isFusionPaced;
-                    orgTmp_true = (short)mBeatType; if (!isPersonSet) orgTmp_fileds = 0; else orgTmp_fileds = 1;
-                    tmpBool = tempDECGLayerFunctionWork_clsDECGTypeBeat.LayerFunctionWork_clsDECGTypeBeat_DECGTypeBeatType1(mBeatType);
-                    orgTmp_fileds += 2;
-                    DECGTypeBeat.BeatType.BeatType =orgTmp_true;
-                    DECGTypeBeat.BeatType.BeatTypePersonSet =orgTmp_fileds;
+                    mBeatTypeCode = (short)mBeatType; if (!isPersonSet) mBeatTypePersonSet = 0; else mBeatTypePersonSet = 1;
+                    mBeatType1 = tempDECGLayerFunctionWork_clsDECGTypeBeat.LayerFunctionWork_clsDECGTypeBeat_DECGTypeBeatType1(mBeatType);
+                    mBeatTypePersonSet += 2;
+                    DECGTypeBeat.BeatType.BeatType =mBeatTypeCode;
+                    DECGTypeBeat.BeatType.BeatTypePersonSet =mBeatTypePersonSet;
                     break;
                 case enumQrsType.Pairs:
                     mBeatType = enumBeatTypeDefine.isPairs;
-                    orgTmp_true = (short)mBeatType; if (!isPersonSet) orgTmp_fileds = 0; else orgTmp_fileds = 1;
-                    tmpBool = tempDECGLayerFunctionWork_clsDECGTypeBeat.LayerFunctionWork_clsDECGTypeBeat_DECGTypeBeatType1(mBeatType);
-                    orgTmp_fileds += 2;
-                    DECGTypeBeat.BeatType.BeatType =orgTmp_true;
-                    DECGTypeBeat.BeatType.BeatTypePersonSet =orgTmp_fileds;
+                    mBeatTypeCode = (short)mBeatType; if (!isPersonSet) mBeatTypePersonSet = 0; else mBeatTypePersonSet = 1;
+                    mBeatType1 = tempDECGLayerFunctionWork_clsDECGTypeBeat.LayerFunctionWork_clsDECGTypeBeat_DECGTypeBeatType1(mBeatType);
+                    mBeatTypePersonSet += 2;
+                    DECGTypeBeat.BeatType.BeatType =mBeatTypeCode;
+                    DECGTypeBeat.BeatType.BeatTypePersonSet =mBeatTypePersonSet;
                     break;
                 case enumQrsType.QuitRT:
                     mBeatType = enumBeatTypeDefine.isQuitRT;
-                    orgTmp_true = (short)mBeatType; if (!isPersonSet) orgTmp_fileds = 0; else orgTmp_fileds = 1;
-                    tmpBool = tempDECGLayerFunctionWork_clsDECGTypeBeat.LayerFunctionWork_clsDECGTypeBeat_DECGTypeBeatType1(mBeatType);
-                    orgTmp_fileds += 2;
-                    DECGTypeBeat.BeatType.BeatType =orgTmp_true;
-                    DECGTypeBeat.BeatType.BeatTypePersonSet =orgTmp_fileds;
+                    mBeatTypeCode = (short)mBeatType; if (!isPersonSet) mBeatTypePersonSet = 0; else mBeatTypePersonSet = 1;
+                    mBeatType1 = tempDECGLayerFunctionWork_clsDECGTypeBeat.LayerFunctionWork_clsDECGTypeBeat_DECGTypeBeatType1(mBeatType);
+                    mBeatTypePersonSet += 2;
+                    DECGTypeBeat.BeatType.BeatType =mBeatTypeCode;
+                    DECGTypeBeat.BeatType.BeatTypePersonSet =mBeatTypePersonSet;
                     break;
                 case enumQrsType.AbberrantVentricularConduction:
                     mBeatType = enumBeatTypeDefine.isAbberrantVentricularConduction;
-                    orgTmp_true = (short)mBeatType; if (!isPersonSet) orgTmp_fileds = 0; else orgTmp_fileds = 1;
-                    tmpBool = tempDECGLayerFunctionWork_clsDECGTypeBeat.LayerFunctionWork_clsDECGTypeBeat_DECGTypeBeatType1(mBeatType);
-                    orgTmp_fileds += 2;
-                    DECGTypeBeat.BeatType.BeatType =orgTmp_true;
-                    DECGTypeBeat.BeatType.BeatTypePersonSet =orgTmp_fileds;
+                    mBeatTypeCode = (short)mBeatType; if (!isPersonSet) mBeatTypePersonSet = 0; else mBeatTypePersonSet = 1;
+                    mBeatType1 = tempDECGLayerFunctionWork_clsDECGTypeBeat.LayerFunctionWork_clsDECGTypeBeat_DECGTypeBeatType1(mBeatType);
+                    mBeatTypePersonSet += 2;
+                    DECGTypeBeat.BeatType.BeatType =mBeatTypeCode;
+                    DECGTypeBeat.BeatType.BeatTypePersonSet =mBeatTypePersonSet;
                     break;
                 case enumQrsType.Q_Hist_Commom:
 
                     // Q_Hist_Commom stores the same beat type as InnerCommon and differs from it
                     // only in the R_PType code, which is 4 here instead of 1.
                     mBeatType = enumBeatTypeDefine.isInnerCommon;
-                    orgTmp_true = (short)mBeatType; if (!isPersonSet) orgTmp_fileds = 0; else orgTmp_fileds = 1;
-                    tmpBool = tempDECGLayerFunctionWork_clsDECGTypeBeat.LayerFunctionWork_clsDECGTypeBeat_DECGTypeBeatType1(mBeatType);
-                    orgTmp_fileds += 2;
-                    DECGTypeBeat.BeatType.BeatType =orgTmp_true;
-                    DECGTypeBeat.BeatType.BeatTypePersonSet =orgTmp_fileds;
+                    mBeatTypeCode = (short)mBeatType; if (!isPersonSet) mBeatTypePersonSet = 0; else mBeatTypePersonSet = 1;
+                    mBeatType1 = tempDECGLayerFunctionWork_clsDECGTypeBeat.LayerFunctionWork_clsDECGTypeBeat_DECGTypeBeatType1(mBeatType);
+                    mBeatTypePersonSet += 2;
+                    DECGTypeBeat.BeatType.BeatType =mBeatTypeCode;
+                    DECGTypeBeat.BeatType.BeatTypePersonSet =mBeatTypePersonSet;
                     mBeatDiagnoisisR_PType = 4;
                     if (!isPersonSet) mBeatDiagnoisisPersonSet = 0; else mBeatDiagnoisisPersonSet = 1;
                     DECGTypeBeat.BeatDiagnoisisType.BeatDiagnoisisR_PType =mBeatDiagnoisisR_PType;
@@ -178,11 +178,11 @@ namespace CYTATIX.DECG.LAYER.FUNCTION.WORK
                     // told apart only by R_PType: 1 for the plain variant and 2, 4, 8 or 16 for
                     // the suffixed ones, matching each suffix.
                     mBeatType = enumBeatTypeDefine.isNonDefine;
-                    orgTmp_true = (short)mBeatType; if (!isPersonSet) orgTmp_fileds = 0; else orgTmp_fileds = 1;
-                    tmpBool = tempDECGLayerFunctionWork_clsDECGTypeBeat.LayerFunctionWork_clsDECGTypeBeat_DECGTypeBeatType1(mBeatType);
-                    orgTmp_fileds += 2;
-                    DECGTypeBeat.BeatType.BeatType =orgTmp_true;
-                    DECGTypeBeat.BeatType.BeatTypePersonSet =orgTmp_fileds;
+                    mBeatTypeCode = (short)mBeatType; if (!isPersonSet) mBeatTypePersonSet = 0; else mBeatTypePersonSet = 1;
+                    mBeatType1 = tempDECGLayerFunctionWork_clsDECGTypeBeat.LayerFunctionWork_clsDECGTypeBeat_DECGTypeBeatType1(mBeatType);
+                    mBeatTypePersonSet += 2;
+                    DECGTypeBeat.BeatType.BeatType =mBeatTypeCode;
+                    DECGTypeBeat.BeatType.BeatTypePersonSet =mBeatTypePersonSet;
                     mBeatDiagnoisisR_PType = 1;
                     if (!isPersonSet) mBeatDiagnoisisPersonSet = 0; else mBeatDiagnoisisPersonSet = 1;
                     DECGTypeBeat.BeatDiagnoisisType.BeatDiagnoisisR_PType =mBeatDiagnoisisR_PType;
@@ -191,11 +191,11 @@ namespace CYTATIX.DECG.LAYER.FUNCTION.WORK
                 case enumQrsType.Non_QRS_NonSinus_2:
 
                     mBeatType = enumBeatTypeDefine.isNonDefine;
-                    orgTmp_true = (short)mBeatType; if (!isPersonSet) orgTmp_fileds = 0; else orgTmp_fileds = 1;
-                    tmpBool = tempDECGLayerFunctionWork_clsDECGTypeBeat.LayerFunctionWork_clsDECGTypeBeat_DECGTypeBeatType1(mBeatType);
-                    orgTmp_fileds += 2;
-                    DECGTypeBeat.BeatType.BeatType =orgTmp_true;
-                    DECGTypeBeat.BeatType.BeatTypePersonSet =orgTmp_fileds;
+                    mBeatTypeCode = (short)mBeatType; if (!isPersonSet) mBeatTypePersonSet = 0; else mBeatTypePersonSet = 1;
+                    mBeatType1 = tempDECGLayerFunctionWork_clsDECGTypeBeat.LayerFunctionWork_clsDECGTypeBeat_DECGTypeBeatType1(mBeatType);
+                    mBeatTypePersonSet += 2;
+                    DECGTypeBeat.BeatType.BeatType =mBeatTypeCode;
+                    DECGTypeBeat.BeatType.BeatTypePersonSet =mBeatTypePersonSet;
                     mBeatDiagnoisisR_PType = 2;
                     if (!isPersonSet) mBeatDiagnoisisPersonSet = 0; else mBeatDiagnoisisPersonSet = 1;
                     DECGTypeBeat.BeatDiagnoisisType.BeatDiagnoisisR_PType =mBeatDiagnoisisR_PType;
@@ -204,11 +204,11 @@ namespace CYTATIX.DECG.LAYER.FUNCTION.WORK
                 case enumQrsType.Non_QRS_NonSinus_4:
 
                     mBeatType = enumBeatTypeDefine.isNonDefine;
-                    orgTmp_true = (short)mBeatType; if (!isPersonSet) orgTmp_fileds = 0; else orgTmp_fileds = 1;
-                    tmpBool = tempDECGLayerFunctionWork_clsDECGTypeBeat.LayerFunctionWork_clsDECGTypeBeat_DECGTypeBeatType1(mBeatType);
-                    orgTmp_fileds += 2;
-                    DECGTypeBeat.BeatType.BeatType =orgTmp_true;
-                    DECGTypeBeat.BeatType.BeatTypePersonSet =orgTmp_fileds;
+                    mBeatTypeCode = (short)mBeatType; if (!isPersonSet) mBeatTypePersonSet = 0; else mBeatTypePersonSet = 1;
+                    mBeatType1 = tempDECGLayerFunctionWork_clsDECGTypeBeat.LayerFunctionWork_clsDECGTypeBeat_DECGTypeBeatType1(mBeatType);
+                    mBeatTypePersonSet += 2;
+                    DECGTypeBeat.BeatType.BeatType =mBeatTypeCode;
+                    DECGTypeBeat.BeatType.BeatTypePersonSet =mBeatTypePersonSet;
                     mBeatDiagnoisisR_PType = 4;
                     if (!isPersonSet) mBeatDiagnoisisPersonSet = 0; else mBeatDiagnoisisPersonSet = 1;
                     DECGTypeBeat.BeatDiagnoisisType.BeatDiagnoisisR_PType =mBeatDiagnoisisR_PType;
@@ -217,11 +217,11 @@ namespace CYTATIX.DECG.LAYER.FUNCTION.WORK
                 case enumQrsType.Non_QRS_NonSinus_8:
 
                     mBeatType = enumBeatTypeDefine.isNonDefine;
-                    orgTmp_true = (short)mBeatType; if (!isPersonSet) orgTmp_fileds = 0; else orgTmp_fileds = 1;
-                    tmpBool = tempDECGLayerFunctionWork_clsDECGTypeBeat.LayerFunctionWork_clsDECGTypeBeat_DECGTypeBeatType1(mBeatType);
-                    orgTmp_fileds += 2;
-                    DECGTypeBeat.BeatType.BeatType =orgTmp_true;
-                    DECGTypeBeat.BeatType.BeatTypePersonSet =orgTmp_fileds;
+                    mBeatTypeCode = (short)mBeatType; if (!isPersonSet) mBeatTypePersonSet = 0; else mBeatTypePersonSet = 1;
+                    mBeatType1 = tempDECGLayerFunctionWork_clsDECGTypeBeat.LayerFunctionWork_clsDECGTypeBeat_DECGTypeBeatType1(mBeatType);
+                    mBeatTypePersonSet += 2;
+                    DECGTypeBeat.BeatType.BeatType =mBeatTypeCode;
+                    DECGTypeBeat.BeatType.BeatTypePersonSet =mBeatTypePersonSet;
                     mBeatDiagnoisisR_PType = 8;
                     if (!isPersonSet) mBeatDiagnoisisPersonSet = 0; else mBeatDiagnoisisPersonSet = 1;
                     DECGTypeBeat.BeatDiagnoisisType.BeatDiagnoisisR_PType =mBeatDiagnoisisR_PType;
@@ -232,11 +232,11 @@ namespace CYTATIX.DECG.LAYER.FUNCTION.WORK
                     // Q_Normal stores the beat type isNormalAVB, not isNormal, and writes both
                     // diagnosis fields.
                     mBeatType = enumBeatTypeDefine.isNormalAVB;
-                    orgTmp_true = (short)mBeatType; if (!isPersonSet) orgTmp_fileds = 0; else orgTmp_fileds = 1;
-                    tmpBool = tempDECGLayerFunctionWork_clsDECGTypeBeat.LayerFunctionWork_clsDECGTypeBeat_DECGTypeBeatType1(mBeatType);
-                    orgTmp_fileds += 2;
-                    DECGTypeBeat.BeatType.BeatType =orgTmp_true;
-                    DECGTypeBeat.BeatType.BeatTypePersonSet =orgTmp_fileds;
+                    mBeatTypeCode = (short)mBeatType; if (!isPersonSet) mBeatTypePersonSet = 0; else mBeatTypePersonSet = 1;
+                    mBeatType1 = tempDECGLayerFunctionWork_clsDECGTypeBeat.LayerFunctionWork_clsDECGTypeBeat_DECGTypeBeatType1(mBeatType);
+                    mBeatTypePersonSet += 2;
+                    DECGTypeBeat.BeatType.BeatType =mBeatTypeCode;
+                    DECGTypeBeat.BeatType.BeatTypePersonSet =mBeatTypePersonSet;
                     mBeatDiagnoisisR_PType = 1;
                     if (!isPersonSet) mBeatDiagnoisisPersonSet = 0; else mBeatDiagnoisisPersonSet = 1;
                     DECGTypeBeat.BeatDiagnoisisType.BeatDiagnoisisR_PType =mBeatDiagnoisisR_PType;
@@ -260,11 +260,11 @@ namespace CYTATIX.DECG.LAYER.FUNCTION.WORK
                     // Q_Commom stores the beat type isNormal and the QRS code Q_Normal. It leaves
                     // R_PType untouched.
                     mBeatType = enumBeatTypeDefine.isNormal;
-                    orgTmp_true = (short)mBeatType; if (!isPersonSet) orgTmp_fileds = 0; else orgTmp_fileds = 1;
-                    tmpBool = tempDECGLayerFunctionWork_clsDECGTypeBeat.LayerFunctionWork_clsDECGTypeBeat_DECGTypeBeatType1(mBeatType);
-                    orgTmp_fileds += 2;
-                    DECGTypeBeat.BeatType.BeatType =orgTmp_true;
-                    DECGTypeBeat.BeatType.BeatTypePersonSet =orgTmp_fileds;
+                    mBeatTypeCode = (short)mBeatType; if (!isPersonSet) mBeatTypePersonSet = 0; else mBeatTypePersonSet = 1;
+                    mBeatType1 = tempDECGLayerFunctionWork_clsDECGTypeBeat.LayerFunctionWork_clsDECGTypeBeat_DECGTypeBeatType1(mBeatType);
+                    mBeatTypePersonSet += 2;
+                    DECGTypeBeat.BeatType.BeatType =mBeatTypeCode;
+                    DECGTypeBeat.BeatType.BeatTypePersonSet =mBeatTypePersonSet;
                     mBeatDiagnoisisQrsType = (short)enumBeatDiagnoisisQRSTypeDefine.Q_Normal;
 
                     if (!isPersonSet) mBeatDiagnoisisPersonSet = 2; else mBeatDiagnoisisPersonSet = 4;
@@ -277,11 +277,11 @@ namespace CYTATIX.DECG.LAYER.FUNCTION.WORK
                 case enumQrsType.Q_NormalAVB:
 
                     mBeatType = enumBeatTypeDefine.isNormalAVB;
-                    orgTmp_true = (short)mBeatType; if (!isPersonSet) orgTmp_fileds = 0; else orgTmp_fileds = 1;
-                    tmpBool = tempDECGLayerFunctionWork_clsDECGTypeBeat.LayerFunctionWork_clsDECGTypeBeat_DECGTypeBeatType1(mBeatType);
-                    orgTmp_fileds += 2;
-                    DECGTypeBeat.BeatType.BeatType =orgTmp_true;
-                    DECGTypeBeat.BeatType.BeatTypePersonSet =orgTmp_fileds;
+                    mBeatTypeCode = (short)mBeatType; if (!isPersonSet) mBeatTypePersonSet = 0; else mBeatTypePersonSet = 1;
+                    mBeatType1 = tempDECGLayerFunctionWork_clsDECGTypeBeat.LayerFunctionWork_clsDECGTypeBeat_DECGTypeBeatType1(mBeatType);
+                    mBeatTypePersonSet += 2;
+                    DECGTypeBeat.BeatType.BeatType =mBeatTypeCode;
+                    DECGTypeBeat.BeatType.BeatTypePersonSet =mBeatTypePersonSet;
                     // Q_NormalAVB and Q_NormalInner use R_PType 4, while NormalAVB and NormalInner
                     // use 1. The beat type is the same in each pair.
                     mBeatDiagnoisisR_PType = 4;
@@ -292,11 +292,11 @@ namespace CYTATIX.DECG.LAYER.FUNCTION.WORK
                 case enumQrsType.Q_NormalInner:
 
                     mBeatType = enumBeatTypeDefine.isNormalInner;
-                    orgTmp_true = (short)mBeatType; if (!isPersonSet) orgTmp_fileds = 0; else orgTmp_fileds = 1;
-                    tmpBool = tempDECGLayerFunctionWork_clsDECGTypeBeat.LayerFunctionWork_clsDECGTypeBeat_DECGTypeBeatType1(mBeatType);
-                    orgTmp_fileds += 2;
-                    DECGTypeBeat.BeatType.BeatType =orgTmp_true;
-                    DECGTypeBeat.BeatType.BeatTypePersonSet =orgTmp_fileds;
+                    mBeatTypeCode = (short)mBeatType; if (!isPersonSet) mBeatTypePersonSet = 0; else mBeatTypePersonSet = 1;
+                    mBeatType1 = tempDECGLayerFunctionWork_clsDECGTypeBeat.LayerFunctionWork_clsDECGTypeBeat_DECGTypeBeatType1(mBeatType);
+                    mBeatTypePersonSet += 2;
+                    DECGTypeBeat.BeatType.BeatType =mBeatTypeCode;
+                    DECGTypeBeat.BeatType.BeatTypePersonSet =mBeatTypePersonSet;
                     mBeatDiagnoisisR_PType = 4;
                     if (!isPersonSet) mBeatDiagnoisisPersonSet = 0; else mBeatDiagnoisisPersonSet = 1;
                     DECGTypeBeat.BeatDiagnoisisType.BeatDiagnoisisR_PType =mBeatDiagnoisisR_PType;
@@ -305,11 +305,11 @@ namespace CYTATIX.DECG.LAYER.FUNCTION.WORK
                 case enumQrsType.Non_QRS_NonSinus_16:
 
                     mBeatType = enumBeatTypeDefine.isNonDefine;
-                    orgTmp_true = (short)mBeatType; if (!isPersonSet) orgTmp_fileds = 0; else orgTmp_fileds = 1;
-                    tmpBool = tempDECGLayerFunctionWork_clsDECGTypeBeat.LayerFunctionWork_clsDECGTypeBeat_DECGTypeBeatType1(mBeatType);
-                    orgTmp_fileds += 2;
-                    DECGTypeBeat.BeatType.BeatType =orgTmp_true;
-                    DECGTypeBeat.BeatType.BeatTypePersonSet =orgTmp_fileds;
+                    mBeatTypeCode = (short)mBeatType; if (!isPersonSet) mBeatTypePersonSet = 0; else mBeatTypePersonSet = 1;
+                    mBeatType1 = tempDECGLayerFunctionWork_clsDECGTypeBeat.LayerFunctionWork_clsDECGTypeBeat_DECGTypeBeatType1(mBeatType);
+                    mBeatTypePersonSet += 2;
+                    DECGTypeBeat.BeatType.BeatType =mBeatTypeCode;
+                    DECGTypeBeat.BeatType.BeatTypePersonSet =mBeatTypePersonSet;
                     mBeatDiagnoisisR_PType = 16;
                     if (!isPersonSet) mBeatDiagnoisisPersonSet = 0; else mBeatDiagnoisisPersonSet = 1;
                     DECGTypeBeat.BeatDiagnoisisType.BeatDiagnoisisR_PType =mBeatDiagnoisisR_PType;
@@ -320,11 +320,11 @@ namespace CYTATIX.DECG.LAYER.FUNCTION.WORK
                     // BeatTypePersonSet written as usual. No diagnosis field is touched.
                     mBeatType = enumBeatTypeDefine.isUnknown;
 
-                    orgTmp_true = (short)mBeatType; if (!isPersonSet) orgTmp_fileds = 0; else orgTmp_fileds = 1;
-                    tmpBool = tempDECGLayerFunctionWork_clsDECGTypeBeat.LayerFunctionWork_clsDECGTypeBeat_DECGTypeBeatType1(mBeatType);
-                    orgTmp_fileds += 2;
-                    DECGTypeBeat.BeatType.BeatType =orgTmp_true;
-                    DECGTypeBeat.BeatType.BeatTypePersonSet =orgTmp_fileds;
+                    mBeatTypeCode = (short)mBeatType; if (!isPersonSet) mBeatTypePersonSet = 0; else mBeatTypePersonSet = 1;
+                    mBeatType1 = tempDECGLayerFunctionWork_clsDECGTypeBeat.LayerFunctionWork_clsDECGTypeBeat_DECGTypeBeatType1(mBeatType);
+                    mBeatTypePersonSet += 2;
+                    DECGTypeBeat.BeatType.BeatType =mBeatTypeCode;
+                    DECGTypeBeat.BeatType.BeatTypePersonSet =mBeatTypePersonSet;
                     break;
             }
         }
@@ -338,56 +338,56 @@ namespace CYTATIX.DECG.LAYER.FUNCTION.WORK
 
          )
         {
-            short orgTmp;
-            short orgTmp2;
+            short mArrhythmiaType;
+            short mArrhythmiaTypePersonSet;
 
             enumBeatArrhythmiaOtherTypeDefine mBeatArrhythmiaOtherTypeBase = enumBeatArrhythmiaOtherTypeDefine.BeatArrhythmia_Other_type_8;
-            orgTmp = DECGTypeBeat.BeatArrhythmiaType.BeatArrhythmiaOtherType.BeatArrhythmiaType;
+            mArrhythmiaType = DECGTypeBeat.BeatArrhythmiaType.BeatArrhythmiaOtherType.BeatArrhythmiaType;
             // The flag is removed by subtraction and added by addition. The existence check is
             // what makes each step idempotent. Without it, clearing an absent flag would subtract
             // 8 from unrelated bits, and setting a present one would carry into a higher bit. For
             // example, 3 with the flag set gives 11, and clearing it gives 3 again.
             if (!isL)
             {
-                if (tempDECGLayerFunctionWork_clsDECGTypeBeat.LayerFunctionWork_clsDECGTypeBeat_DECGTypeBeatArrhythmiaType_OtherTypeDefineExit(orgTmp, mBeatArrhythmiaOtherTypeBase))
+                if (tempDECGLayerFunctionWork_clsDECGTypeBeat.LayerFunctionWork_clsDECGTypeBeat_DECGTypeBeatArrhythmiaType_OtherTypeDefineExit(mArrhythmiaType, mBeatArrhythmiaOtherTypeBase))
                 {
                     // The arithmetic is done in int and cast back to short. Values stay small
                     // because the checks prevent repeated adds.
-                    orgTmp = (short)(orgTmp - (int)mBeatArrhythmiaOtherTypeBase);
-                    DECGTypeBeat.BeatArrhythmiaType.BeatArrhythmiaOtherType.BeatArrhythmiaType =orgTmp;
+                    mArrhythmiaType = (short)(mArrhythmiaType - (int)mBeatArrhythmiaOtherTypeBase);
+                    DECGTypeBeat.BeatArrhythmiaType.BeatArrhythmiaOtherType.BeatArrhythmiaType =mArrhythmiaType;
                 }
             }
             else
             {
-                if (!tempDECGLayerFunctionWork_clsDECGTypeBeat.LayerFunctionWork_clsDECGTypeBeat_DECGTypeBeatArrhythmiaType_OtherTypeDefineExit(orgTmp, mBeatArrhythmiaOtherTypeBase))
+                if (!tempDECGLayerFunctionWork_clsDECGTypeBeat.LayerFunctionWork_clsDECGTypeBeat_DECGTypeBeatArrhythmiaType_OtherTypeDefineExit(mArrhythmiaType, mBeatArrhythmiaOtherTypeBase))
                 {
-                    orgTmp = (short)(orgTmp + (int)mBeatArrhythmiaOtherTypeBase);
-                    DECGTypeBeat.BeatArrhythmiaType.BeatArrhythmiaOtherType.BeatArrhythmiaType =orgTmp;
+                    mArrhythmiaType = (short)(mArrhythmiaType + (int)mBeatArrhythmiaOtherTypeBase);
+                    DECGTypeBeat.BeatArrhythmiaType.BeatArrhythmiaOtherType.BeatArrhythmiaType =mArrhythmiaType;
                 }
             }
 
             // The person-set bit for this flag is 64, which is separate from the flag value 8.
             // Whether the flag is on and who set it are therefore kept independent.
-            enumBeatArrhythmiaOtherTypePersonSetDefine mBeatArrhythmiaPersonSettmp_base =
+            enumBeatArrhythmiaOtherTypePersonSetDefine mBeatArrhythmiaPersonSetBase =
                 enumBeatArrhythmiaOtherTypePersonSetDefine.BeatArrhythmia_Other_type_IsPersonSet_64;
 
-            orgTmp2 = DECGTypeBeat.BeatArrhythmiaType.BeatArrhythmiaOtherType.BeatArrhythmiaTypePersonSet;
+            mArrhythmiaTypePersonSet = DECGTypeBeat.BeatArrhythmiaType.BeatArrhythmiaOtherType.BeatArrhythmiaTypePersonSet;
             // When isPersonSet is false, the person-set bit is cleared even if the flag itself
             // stays on.
             if (!isPersonSet)
             {
-                if (tempDECGLayerFunctionWork_clsDECGTypeBeat.LayerFunctionWork_clsDECGTypeBeat_DECGTypeBeatArrhythmiaType_OtherTypeDefine_IsPerson(orgTmp2, mBeatArrhythmiaPersonSettmp_base))
+                if (tempDECGLayerFunctionWork_clsDECGTypeBeat.LayerFunctionWork_clsDECGTypeBeat_DECGTypeBeatArrhythmiaType_OtherTypeDefine_IsPerson(mArrhythmiaTypePersonSet, mBeatArrhythmiaPersonSetBase))
                 {
-                    orgTmp2 = (short)(orgTmp2 - (int)mBeatArrhythmiaPersonSettmp_base);
-                    DECGTypeBeat.BeatArrhythmiaType.BeatArrhythmiaOtherType.BeatArrhythmiaTypePersonSet =orgTmp2;
+                    mArrhythmiaTypePersonSet = (short)(mArrhythmiaTypePersonSet - (int)mBeatArrhythmiaPersonSetBase);
+                    DECGTypeBeat.BeatArrhythmiaType.BeatArrhythmiaOtherType.BeatArrhythmiaTypePersonSet =mArrhythmiaTypePersonSet;
                 }
             }
             else
             {
-                if (!tempDECGLayerFunctionWork_clsDECGTypeBeat.LayerFunctionWork_clsDECGTypeBeat_DECGTypeBeatArrhythmiaType_OtherTypeDefine_IsPerson(orgTmp2, mBeatArrhythmiaPersonSettmp_base))
+                if (!tempDECGLayerFunctionWork_clsDECGTypeBeat.LayerFunctionWork_clsDECGTypeBeat_DECGTypeBeatArrhythmiaType_OtherTypeDefine_IsPerson(mArrhythmiaTypePersonSet, mBeatArrhythmiaPersonSetBase))
                 {
-                    orgTmp2 = (short)(orgTmp2 + (int)mBeatArrhythmiaPersonSettmp_base);
-                    DECGTypeBeat.BeatArrhythmiaType.BeatArrhythmiaOtherType.BeatArrhythmiaTypePersonSet=orgTmp2;
+                    mArrhythmiaTypePersonSet = (short)(mArrhythmiaTypePersonSet + (int)mBeatArrhythmiaPersonSetBase);
+                    DECGTypeBeat.BeatArrhythmiaType.BeatArrhythmiaOtherType.BeatArrhythmiaTypePersonSet=mArrhythmiaTypePersonSet;
                 }
             }
 
@@ -401,49 +401,49 @@ namespace CYTATIX.DECG.LAYER.FUNCTION.WORK
                ,ref clsDECGTypeBeat DECGTypeBeat
            )
         {
-            short orgTmp;
-            short orgTmp2;
+            short mArrhythmiaType;
+            short mArrhythmiaTypePersonSet;
 
             enumBeatArrhythmiaOtherTypeDefine mBeatArrhythmiaOtherTypeBase = enumBeatArrhythmiaOtherTypeDefine.BeatArrhythmia_Other_type_4;
-            orgTmp = DECGTypeBeat.BeatArrhythmiaType.BeatArrhythmiaOtherType.BeatArrhythmiaType;
+            mArrhythmiaType = DECGTypeBeat.BeatArrhythmiaType.BeatArrhythmiaOtherType.BeatArrhythmiaType;
             // Adding only when the flag is absent and subtracting only when it is present keeps
             // repeated calls with the same argument from changing the stored value.
             if (!isRAsy)
             {
-                if (tempDECGLayerFunctionWork_clsDECGTypeBeat.LayerFunctionWork_clsDECGTypeBeat_DECGTypeBeatArrhythmiaType_OtherTypeDefineExit(orgTmp, mBeatArrhythmiaOtherTypeBase))
+                if (tempDECGLayerFunctionWork_clsDECGTypeBeat.LayerFunctionWork_clsDECGTypeBeat_DECGTypeBeatArrhythmiaType_OtherTypeDefineExit(mArrhythmiaType, mBeatArrhythmiaOtherTypeBase))
                 {
-                    orgTmp = (short)(orgTmp - (int)mBeatArrhythmiaOtherTypeBase);
-                    DECGTypeBeat.BeatArrhythmiaType.BeatArrhythmiaOtherType.BeatArrhythmiaType= orgTmp;
+                    mArrhythmiaType = (short)(mArrhythmiaType - (int)mBeatArrhythmiaOtherTypeBase);
+                    DECGTypeBeat.BeatArrhythmiaType.BeatArrhythmiaOtherType.BeatArrhythmiaType= mArrhythmiaType;
                 }
             }
             else
             {
-                if (!tempDECGLayerFunctionWork_clsDECGTypeBeat.LayerFunctionWork_clsDECGTypeBeat_DECGTypeBeatArrhythmiaType_OtherTypeDefineExit(orgTmp, mBeatArrhythmiaOtherTypeBase))
+                if (!tempDECGLayerFunctionWork_clsDECGTypeBeat.LayerFunctionWork_clsDECGTypeBeat_DECGTypeBeatArrhythmiaType_OtherTypeDefineExit(mArrhythmiaType, mBeatArrhythmiaOtherTypeBase))
                 {
-                    orgTmp = (short)(orgTmp + (int)mBeatArrhythmiaOtherTypeBase);
-                    DECGTypeBeat.BeatArrhythmiaType.BeatArrhythmiaOtherType.BeatArrhythmiaType= orgTmp;
+                    mArrhythmiaType = (short)(mArrhythmiaType + (int)mBeatArrhythmiaOtherTypeBase);
+                    DECGTypeBeat.BeatArrhythmiaType.BeatArrhythmiaOtherType.BeatArrhythmiaType= mArrhythmiaType;
                 }
             }
 
             // Person-set bit 16 in the Other-type person-set field belongs to the RAsy flag.
-            enumBeatArrhythmiaOtherTypePersonSetDefine mBeatArrhythmiaPersonSettmp_base =
+            enumBeatArrhythmiaOtherTypePersonSetDefine mBeatArrhythmiaPersonSetBase =
                 enumBeatArrhythmiaOtherTypePersonSetDefine.BeatArrhythmia_Other_type_IsPersonSet_16;
 
-            orgTmp2 = DECGTypeBeat.BeatArrhythmiaType.BeatArrhythmiaOtherType.BeatArrhythmiaTypePersonSet;
+            mArrhythmiaTypePersonSet = DECGTypeBeat.BeatArrhythmiaType.BeatArrhythmiaOtherType.BeatArrhythmiaTypePersonSet;
             if (!isPersonSet)
             {
-                if (tempDECGLayerFunctionWork_clsDECGTypeBeat.LayerFunctionWork_clsDECGTypeBeat_DECGTypeBeatArrhythmiaType_OtherTypeDefine_IsPerson(orgTmp2, mBeatArrhythmiaPersonSettmp_base))
+                if (tempDECGLayerFunctionWork_clsDECGTypeBeat.LayerFunctionWork_clsDECGTypeBeat_DECGTypeBeatArrhythmiaType_OtherTypeDefine_IsPerson(mArrhythmiaTypePersonSet, mBeatArrhythmiaPersonSetBase))
                 {
-                    orgTmp2 = (short)(orgTmp2 - (int)mBeatArrhythmiaPersonSettmp_base);
-                    DECGTypeBeat.BeatArrhythmiaType.BeatArrhythmiaOtherType.BeatArrhythmiaTypePersonSet =orgTmp2;
+                    mArrhythmiaTypePersonSet = (short)(mArrhythmiaTypePersonSet - (int)mBeatArrhythmiaPersonSetBase);
+                    DECGTypeBeat.BeatArrhythmiaType.BeatArrhythmiaOtherType.BeatArrhythmiaTypePersonSet =mArrhythmiaTypePersonSet;
                 }
             }
             else
             {
-                if (!tempDECGLayerFunctionWork_clsDECGTypeBeat.LayerFunctionWork_clsDECGTypeBeat_DECGTypeBeatArrhythmiaType_OtherTypeDefine_IsPerson(orgTmp2, mBeatArrhythmiaPersonSettmp_base))
+                if (!tempDECGLayerFunctionWork_clsDECGTypeBeat.LayerFunctionWork_clsDECGTypeBeat_DECGTypeBeatArrhythmiaType_OtherTypeDefine_IsPerson(mArrhythmiaTypePersonSet, mBeatArrhythmiaPersonSetBase))
                 {
-                    orgTmp2 = (short)(orgTmp2 + (int)mBeatArrhythmiaPersonSettmp_base);
-                    DECGTypeBeat.BeatArrhythmiaType.BeatArrhythmiaOtherType.BeatArrhythmiaTypePersonSet =orgTmp2;
+                    mArrhythmiaTypePersonSet = (short)(mArrhythmiaTypePersonSet + (int)mBeatArrhythmiaPersonSetBase);
+                    DECGTypeBeat.BeatArrhythmiaType.BeatArrhythmiaOtherType.BeatArrhythmiaTypePersonSet =mArrhythmiaTypePersonSet;
                 }
             }
 
@@ -458,51 +458,51 @@ namespace CYTATIX.DECG.LAYER.FUNCTION.WORK
               , ref clsDECGTypeBeat DECGTypeBeat
           )
         {
-            short orgTmp2;
-            short orgTmp;
-            enumBeatArrhythmiaNTypeDefine mBeatArrhythmiaOtherTypeBase = enumBeatArrhythmiaNTypeDefine.BeatArrhythmia_N_type_4;
+            short mArrhythmiaTypePersonSet;
+            short mArrhythmiaType;
+            enumBeatArrhythmiaNTypeDefine mBeatArrhythmiaNTypeBase = enumBeatArrhythmiaNTypeDefine.BeatArrhythmia_N_type_4;
 
-            orgTmp = DECGTypeBeat.BeatArrhythmiaType.BeatArrhythmiaNType.BeatArrhythmiaType;
+            mArrhythmiaType = DECGTypeBeat.BeatArrhythmiaType.BeatArrhythmiaNType.BeatArrhythmiaType;
             // The N-type helpers check for the flag, so the add and subtract steps never apply
             // twice. For example, 5 with the flag on stays 5 when set again and becomes 1 when
             // cleared.
             if (!isNAsy)
             {
-                if (tempDECGLayerFunctionWork_clsDECGTypeBeat.LayerFunctionWork_clsDECGTypeBeat_DECGTypeBeatArrhythmiaType_NTypeDefineExit(orgTmp, mBeatArrhythmiaOtherTypeBase))
+                if (tempDECGLayerFunctionWork_clsDECGTypeBeat.LayerFunctionWork_clsDECGTypeBeat_DECGTypeBeatArrhythmiaType_NTypeDefineExit(mArrhythmiaType, mBeatArrhythmiaNTypeBase))
                 {
-                    orgTmp = (short)(orgTmp - (int)mBeatArrhythmiaOtherTypeBase);
-                    DECGTypeBeat.BeatArrhythmiaType.BeatArrhythmiaNType.BeatArrhythmiaType=orgTmp;
+                    mArrhythmiaType = (short)(mArrhythmiaType - (int)mBeatArrhythmiaNTypeBase);
+                    DECGTypeBeat.BeatArrhythmiaType.BeatArrhythmiaNType.BeatArrhythmiaType=mArrhythmiaType;
                 }
             }
             else
             {
-                if (!tempDECGLayerFunctionWork_clsDECGTypeBeat.LayerFunctionWork_clsDECGTypeBeat_DECGTypeBeatArrhythmiaType_NTypeDefineExit(orgTmp, mBeatArrhythmiaOtherTypeBase))
+                if (!tempDECGLayerFunctionWork_clsDECGTypeBeat.LayerFunctionWork_clsDECGTypeBeat_DECGTypeBeatArrhythmiaType_NTypeDefineExit(mArrhythmiaType, mBeatArrhythmiaNTypeBase))
                 {
-                    orgTmp = (short)(orgTmp + (int)mBeatArrhythmiaOtherTypeBase);
-                    DECGTypeBeat.BeatArrhythmiaType.BeatArrhythmiaNType.BeatArrhythmiaType=orgTmp;
+                    mArrhythmiaType = (short)(mArrhythmiaType + (int)mBeatArrhythmiaNTypeBase);
+                    DECGTypeBeat.BeatArrhythmiaType.BeatArrhythmiaNType.BeatArrhythmiaType=mArrhythmiaType;
                 }
             }
 
             // The N-type person-set enum is used here with the same bit 16. This field is separate
             // from the Other-type person-set field, so the two do not collide.
-            enumBeatArrhythmiaNTypePersonSetDefine mBeatArrhythmiaPersonSettmp_base =
+            enumBeatArrhythmiaNTypePersonSetDefine mBeatArrhythmiaPersonSetBase =
                 enumBeatArrhythmiaNTypePersonSetDefine.BeatArrhythmia_Other_type_IsPersonSet_16;
 
-            orgTmp2 = DECGTypeBeat.BeatArrhythmiaType.BeatArrhythmiaNType.BeatArrhythmiaTypePersonSet;
+            mArrhythmiaTypePersonSet = DECGTypeBeat.BeatArrhythmiaType.BeatArrhythmiaNType.BeatArrhythmiaTypePersonSet;
             if (!isPersonSet)
             {
-                if (tempDECGLayerFunctionWork_clsDECGTypeBeat.LayerFunctionWork_clsDECGTypeBeat_DECGTypeBeatArrhythmiaType_NTypeDefine_IsPerson(orgTmp2, mBeatArrhythmiaPersonSettmp_base))
+                if (tempDECGLayerFunctionWork_clsDECGTypeBeat.LayerFunctionWork_clsDECGTypeBeat_DECGTypeBeatArrhythmiaType_NTypeDefine_IsPerson(mArrhythmiaTypePersonSet, mBeatArrhythmiaPersonSetBase))
                 {
-                    orgTmp2 = (short)(orgTmp2 - (int)mBeatArrhythmiaPersonSettmp_base);
-                    DECGTypeBeat.BeatArrhythmiaType.BeatArrhythmiaNType.BeatArrhythmiaTypePersonSet=orgTmp2;
+                    mArrhythmiaTypePersonSet = (short)(mArrhythmiaTypePersonSet - (int)mBeatArrhythmiaPersonSetBase);
+                    DECGTypeBeat.BeatArrhythmiaType.BeatArrhythmiaNType.BeatArrhythmiaTypePersonSet=mArrhythmiaTypePersonSet;
                 }
             }
             else
             {
-                if (!tempDECGLayerFunctionWork_clsDECGTypeBeat.LayerFunctionWork_clsDECGTypeBeat_DECGTypeBeatArrhythmiaType_NTypeDefine_IsPerson(orgTmp2, mBeatArrhythmiaPersonSettmp_base))
+                if (!tempDECGLayerFunctionWork_clsDECGTypeBeat.LayerFunctionWork_clsDECGTypeBeat_DECGTypeBeatArrhythmiaType_NTypeDefine_IsPerson(mArrhythmiaTypePersonSet, mBeatArrhythmiaPersonSetBase))
                 {
-                    orgTmp2 = (short)(orgTmp2 + (int)mBeatArrhythmiaPersonSettmp_base);
-                    DECGTypeBeat.BeatArrhythmiaType.BeatArrhythmiaNType.BeatArrhythmiaTypePersonSet=orgTmp2;
+                    mArrhythmiaTypePersonSet = (short)(mArrhythmiaTypePersonSet + (int)mBeatArrhythmiaPersonSetBase);
+                    DECGTypeBeat.BeatArrhythmiaType.BeatArrhythmiaNType.BeatArrhythmiaTypePersonSet=mArrhythmiaTypePersonSet;
                 }
             }
            
