@@ -114,7 +114,7 @@ namespace CYTATIX.DECG.LAYER.FUNCTION.WORK
             }
 
             // Step between recorded beats, counted backwards from BeatEnd.
-            int BeatIndexI = 0;
+            int BeatIndexStep = 0;
 
             clsDECGTypeArrhythmia DECGTypeArrhythmia = new clsDECGTypeArrhythmia();
             clsDECGTypeArrhythmiaEvent DECGTypeArrhythmiaEvent = new clsDECGTypeArrhythmiaEvent();
@@ -125,7 +125,7 @@ namespace CYTATIX.DECG.LAYER.FUNCTION.WORK
                 case enumArrhythmiaTypeDefine.现行三联律:
                 case enumArrhythmiaTypeDefine.现行频发性房早A脉律不整:
                 case enumArrhythmiaTypeDefine.现行房性期前收缩:
-                    BeatIndexI = 2;
+                    BeatIndexStep = 2;
                     // Find returns null when the list holds no entry of this type; then nothing is added.
                     DECGTypeArrhythmia = ListDECGTypeArrhythmia.Find(s => s.ArrhythmiaType.Equals((short)ArrhythmiaTypeDefine));
                     if (null != DECGTypeArrhythmia && null != DECGTypeArrhythmia.ArrhythmiaEvent && DECGTypeArrhythmia.ArrhythmiaEvent.GetLength(0) > 0)
@@ -137,7 +137,7 @@ namespace CYTATIX.DECG.LAYER.FUNCTION.WORK
                             // BeatEnd 17 and step 2, it adds 17, 15, 13, 11. BeatStart is reached
                             // only when the span divides by the step. When BeatEnd is below
                             // BeatStart, nothing is added.
-                            for (int j = DECGTypeArrhythmiaEvent.BeatEnd; j >= DECGTypeArrhythmiaEvent.BeatStart; j -= BeatIndexI)
+                            for (int j = DECGTypeArrhythmiaEvent.BeatEnd; j >= DECGTypeArrhythmiaEvent.BeatStart; j -= BeatIndexStep)
                             {
                                 ListArrhythmiaBeatIndex.Add(j);
                             }
@@ -151,14 +151,14 @@ namespace CYTATIX.DECG.LAYER.FUNCTION.WORK
                 case enumArrhythmiaTypeDefine.现行三联律diao:
                 case enumArrhythmiaTypeDefine.现行频发性房早B脉律不整:
                 case enumArrhythmiaTypeDefine.现行频发室性期前收缩:
-                    BeatIndexI = 3;
+                    BeatIndexStep = 3;
                     DECGTypeArrhythmia = ListDECGTypeArrhythmia.Find(s => s.ArrhythmiaType.Equals((short)ArrhythmiaTypeDefine));
                     if (null != DECGTypeArrhythmia && null != DECGTypeArrhythmia.ArrhythmiaEvent && DECGTypeArrhythmia.ArrhythmiaEvent.GetLength(0) > 0)
                     {
                         for (int i = 0; i < DECGTypeArrhythmia.ArrhythmiaEvent.GetLength(0); i++)
                         {
                             DECGTypeArrhythmiaEvent = DECGTypeArrhythmia.ArrhythmiaEvent[i];
-                            for (int j = DECGTypeArrhythmiaEvent.BeatEnd; j >= DECGTypeArrhythmiaEvent.BeatStart; j -= BeatIndexI)
+                            for (int j = DECGTypeArrhythmiaEvent.BeatEnd; j >= DECGTypeArrhythmiaEvent.BeatStart; j -= BeatIndexStep)
                             {
                                 ListArrhythmiaBeatIndex.Add(j);
                             }
@@ -171,14 +171,14 @@ namespace CYTATIX.DECG.LAYER.FUNCTION.WORK
                 case enumArrhythmiaTypeDefine.现行三联律diao1:
                 case enumArrhythmiaTypeDefine.现行频发性房早C脉律不整:
                 case enumArrhythmiaTypeDefine.现行频发室性期前收缩diao:
-                    BeatIndexI = 3;
+                    BeatIndexStep = 3;
                     DECGTypeArrhythmia = ListDECGTypeArrhythmia.Find(s => s.ArrhythmiaType.Equals((short)ArrhythmiaTypeDefine));
                     if (null != DECGTypeArrhythmia && null != DECGTypeArrhythmia.ArrhythmiaEvent && DECGTypeArrhythmia.ArrhythmiaEvent.GetLength(0) > 0)
                     {
                         for (int i = 0; i < DECGTypeArrhythmia.ArrhythmiaEvent.GetLength(0); i++)
                         {
                             DECGTypeArrhythmiaEvent = DECGTypeArrhythmia.ArrhythmiaEvent[i];
-                            for (int j = DECGTypeArrhythmiaEvent.BeatEnd; j >= DECGTypeArrhythmiaEvent.BeatStart; j -= BeatIndexI)
+                            for (int j = DECGTypeArrhythmiaEvent.BeatEnd; j >= DECGTypeArrhythmiaEvent.BeatStart; j -= BeatIndexStep)
                             {
                                 ListArrhythmiaBeatIndex.Add(j);
                             }
@@ -191,14 +191,14 @@ namespace CYTATIX.DECG.LAYER.FUNCTION.WORK
                 case enumArrhythmiaTypeDefine.现行Wolff_Parkinson_White_预激综合征持续性房颤状态:
                 case enumArrhythmiaTypeDefine.现行Wolff_Parkinson_White_预激综合征:
                 case enumArrhythmiaTypeDefine.现行lown_ganorge_levine综合征:
-                    BeatIndexI = 4;
+                    BeatIndexStep = 4;
                     DECGTypeArrhythmia = ListDECGTypeArrhythmia.Find(s => s.ArrhythmiaType.Equals((short)ArrhythmiaTypeDefine));
                     if (null != DECGTypeArrhythmia && null != DECGTypeArrhythmia.ArrhythmiaEvent && DECGTypeArrhythmia.ArrhythmiaEvent.GetLength(0) > 0)
                     {
                         for (int i = 0; i < DECGTypeArrhythmia.ArrhythmiaEvent.GetLength(0); i++)
                         {
                             DECGTypeArrhythmiaEvent = DECGTypeArrhythmia.ArrhythmiaEvent[i];
-                            for (int j = DECGTypeArrhythmiaEvent.BeatEnd; j >= DECGTypeArrhythmiaEvent.BeatStart; j -= BeatIndexI)
+                            for (int j = DECGTypeArrhythmiaEvent.BeatEnd; j >= DECGTypeArrhythmiaEvent.BeatStart; j -= BeatIndexStep)
                             {
                                 ListArrhythmiaBeatIndex.Add(j);
                             }
@@ -225,7 +225,7 @@ namespace CYTATIX.DECG.LAYER.FUNCTION.WORK
                 return;
             }
 
-            int BeatIndexI = 0;
+            int BeatIndexStep = 0;
 
             clsDECGTypeArrhythmia DECGTypeArrhythmia = new clsDECGTypeArrhythmia();
             clsDECGTypeArrhythmiaEvent DECGTypeArrhythmiaEvent = new clsDECGTypeArrhythmiaEvent();
@@ -278,14 +278,14 @@ namespace CYTATIX.DECG.LAYER.FUNCTION.WORK
                 case enumArrhythmiaTypeDefine.现行三联律:
                 case enumArrhythmiaTypeDefine.现行频发性房早A脉律不整:
                 case enumArrhythmiaTypeDefine.现行房性期前收缩:
-                    BeatIndexI = 2;
+                    BeatIndexStep = 2;
                     DECGTypeArrhythmia = ListDECGTypeArrhythmia.Find(s => s.ArrhythmiaType.Equals((short)ArrhythmiaTypeDefine));
                     if (null != DECGTypeArrhythmia && null != DECGTypeArrhythmia.ArrhythmiaEvent && DECGTypeArrhythmia.ArrhythmiaEvent.GetLength(0) > 0)
                     {
                         for (int i = 0; i < DECGTypeArrhythmia.ArrhythmiaEvent.GetLength(0); i++)
                         {
                             DECGTypeArrhythmiaEvent = DECGTypeArrhythmia.ArrhythmiaEvent[i];
-                            for (int j = DECGTypeArrhythmiaEvent.BeatEnd; j >= DECGTypeArrhythmiaEvent.BeatStart; j -= BeatIndexI)
+                            for (int j = DECGTypeArrhythmiaEvent.BeatEnd; j >= DECGTypeArrhythmiaEvent.BeatStart; j -= BeatIndexStep)
                             {
                                 ListArrhythmiaBeatIndex.Add(j);
                             }
@@ -299,7 +299,7 @@ namespace CYTATIX.DECG.LAYER.FUNCTION.WORK
                 case enumArrhythmiaTypeDefine.现行三联律diao:
                 case enumArrhythmiaTypeDefine.现行频发性房早B脉律不整:
                 case enumArrhythmiaTypeDefine.现行频发室性期前收缩:
-                    BeatIndexI = 3;
+                    BeatIndexStep = 3;
                     DECGTypeArrhythmia = ListDECGTypeArrhythmia.Find(s => s.ArrhythmiaType.Equals((short)ArrhythmiaTypeDefine));
                     if (null != DECGTypeArrhythmia && null != DECGTypeArrhythmia.ArrhythmiaEvent && DECGTypeArrhythmia.ArrhythmiaEvent.GetLength(0) > 0)
                     {
@@ -307,7 +307,7 @@ namespace CYTATIX.DECG.LAYER.FUNCTION.WORK
                         {
                             DECGTypeArrhythmiaEvent = DECGTypeArrhythmia.ArrhythmiaEvent[i];
                             // With BeatStart 10, BeatEnd 17 and step 3, it adds 17, 14, 11.
-                            for (int j = DECGTypeArrhythmiaEvent.BeatEnd; j >= DECGTypeArrhythmiaEvent.BeatStart; j -= BeatIndexI)
+                            for (int j = DECGTypeArrhythmiaEvent.BeatEnd; j >= DECGTypeArrhythmiaEvent.BeatStart; j -= BeatIndexStep)
                             {
                                 ListArrhythmiaBeatIndex.Add(j);
                             }
@@ -322,7 +322,7 @@ namespace CYTATIX.DECG.LAYER.FUNCTION.WORK
                 case enumArrhythmiaTypeDefine.现行三联律diao1:
                 case enumArrhythmiaTypeDefine.现行频发性房早C脉律不整:
                 case enumArrhythmiaTypeDefine.现行频发室性期前收缩diao:
-                    BeatIndexI = 3;
+                    BeatIndexStep = 3;
                     DECGTypeArrhythmia = ListDECGTypeArrhythmia.Find(s => s.ArrhythmiaType.Equals((short)ArrhythmiaTypeDefine));
                     if (null != DECGTypeArrhythmia && null != DECGTypeArrhythmia.ArrhythmiaEvent && DECGTypeArrhythmia.ArrhythmiaEvent.GetLength(0) > 0)
                     {
@@ -333,7 +333,7 @@ namespace CYTATIX.DECG.LAYER.FUNCTION.WORK
                             // 10, BeatEnd 17 and step 3, it adds 17, 16, 14, 13, 11, 10. The
                             // paired j - 1 can fall below BeatStart when the span is not a
                             // multiple of the step.
-                            for (int j = DECGTypeArrhythmiaEvent.BeatEnd; j >= DECGTypeArrhythmiaEvent.BeatStart; j -= BeatIndexI)
+                            for (int j = DECGTypeArrhythmiaEvent.BeatEnd; j >= DECGTypeArrhythmiaEvent.BeatStart; j -= BeatIndexStep)
                             {
                                 ListArrhythmiaBeatIndex.Add(j);
                                 ListArrhythmiaBeatIndex.Add(j - 1);
@@ -348,7 +348,7 @@ namespace CYTATIX.DECG.LAYER.FUNCTION.WORK
                 case enumArrhythmiaTypeDefine.现行Wolff_Parkinson_White_预激综合征持续性房颤状态:
                 case enumArrhythmiaTypeDefine.现行Wolff_Parkinson_White_预激综合征:
                 case enumArrhythmiaTypeDefine.现行lown_ganorge_levine综合征:
-                    BeatIndexI = 4;
+                    BeatIndexStep = 4;
                     DECGTypeArrhythmia = ListDECGTypeArrhythmia.Find(s => s.ArrhythmiaType.Equals((short)ArrhythmiaTypeDefine));
                     if (null != DECGTypeArrhythmia && null != DECGTypeArrhythmia.ArrhythmiaEvent && DECGTypeArrhythmia.ArrhythmiaEvent.GetLength(0) > 0)
                     {
@@ -356,7 +356,7 @@ namespace CYTATIX.DECG.LAYER.FUNCTION.WORK
                         {
                             DECGTypeArrhythmiaEvent = DECGTypeArrhythmia.ArrhythmiaEvent[i];
                             // With step 4, BeatStart 10 and BeatEnd 17, it adds 17 and 13.
-                            for (int j = DECGTypeArrhythmiaEvent.BeatEnd; j >= DECGTypeArrhythmiaEvent.BeatStart; j -= BeatIndexI)
+                            for (int j = DECGTypeArrhythmiaEvent.BeatEnd; j >= DECGTypeArrhythmiaEvent.BeatStart; j -= BeatIndexStep)
                             {
                                 ListArrhythmiaBeatIndex.Add(j);
                             }
