@@ -56,7 +56,7 @@ namespace CYTATIX.DECG.LAYER.FUNCTION.WORK.Web
             get
             {
                
-                switch (ceshi)
+                switch (targetServer)
                 {
                     //外网正式
                     case Enum_Type.TargetServer.Rel:
@@ -78,7 +78,7 @@ namespace CYTATIX.DECG.LAYER.FUNCTION.WORK.Web
         /// Maps the "CeShi" setting as 0 to Rel, 1 to Test and 2 to X; any other number, a missing
         /// key or a non-numeric value gives Test, and only the parse failure is logged.
         /// </summary>
-        private static Enum_Type.TargetServer ceshi
+        private static Enum_Type.TargetServer targetServer
         {
             get {
                 try
@@ -389,11 +389,11 @@ namespace CYTATIX.DECG.LAYER.FUNCTION.WORK.Web
                     {
                         responseStream.ReadTimeout = timeout;
                     }
-                    catch (Exception ex) { }
+                    catch (Exception) { }
                     long totalDownloadedByte = 0;
                     byte[] by = new byte[1024];
                     var length = httpResponse.ContentLength;
-                    int osize = responseStream.Read(by, 0, (int)by.Length);
+                    int osize = responseStream.Read(by, 0, by.Length);
                     // A response whose declared length and first read are both exactly 67 bytes is
                     // decoded as GB2312 and checked for an expiry message; the bytes are still
                     // written to the file.
@@ -401,9 +401,9 @@ namespace CYTATIX.DECG.LAYER.FUNCTION.WORK.Web
                     {
                         if (osize == 67)
                         {
-                            Encoding dotNETEncoding = Encoding.GetEncoding("GB2312");
-                            string messge = dotNETEncoding.GetString(by);
-                            chargeTokenExpired(messge);
+                            Encoding gb2312Encoding = Encoding.GetEncoding("GB2312");
+                            string message = gb2312Encoding.GetString(by);
+                            chargeTokenExpired(message);
                         }
                     }
                     // Reads 1024-byte chunks until Read returns 0. A body shorter than the declared
@@ -413,7 +413,7 @@ namespace CYTATIX.DECG.LAYER.FUNCTION.WORK.Web
                         totalDownloadedByte = osize + totalDownloadedByte;
 
                         fs.Write(by, 0, osize);
-                        osize = responseStream.Read(by, 0, (int)by.Length);
+                        osize = responseStream.Read(by, 0, by.Length);
                     }
                     fs.Close();
                     responseStream.Close();
@@ -495,15 +495,15 @@ namespace CYTATIX.DECG.LAYER.FUNCTION.WORK.Web
                 SetTotalBytes(ref prog, (int)totalBytes);
                 long totalDownloadedByte = 0;
                 byte[] by = new byte[1024];
-                int osize = st.Read(by, 0, (int)by.Length);
+                int osize = st.Read(by, 0, by.Length);
                 // Same 67-byte expiry check as HttpDownload.
                 if (totalBytes == 67)
                 {
                     if (osize == 67)
                     {
-                        Encoding dotNETEncoding = Encoding.GetEncoding("GB2312");
-                        string messge = dotNETEncoding.GetString(by);
-                        chargeTokenExpired(messge);
+                        Encoding gb2312Encoding = Encoding.GetEncoding("GB2312");
+                        string message = gb2312Encoding.GetString(by);
+                        chargeTokenExpired(message);
                     }
                 }
 
@@ -521,7 +521,7 @@ namespace CYTATIX.DECG.LAYER.FUNCTION.WORK.Web
                     fs.Write(by, 0, osize);
                     SetDownLoadBytes(ref prog, (int)totalDownloadedByte);
                     if (osize > 0)
-                        osize = st.Read(by, 0, (int)by.Length);
+                        osize = st.Read(by, 0, by.Length);
                     else
                     {
                         break;
@@ -651,9 +651,9 @@ namespace CYTATIX.DECG.LAYER.FUNCTION.WORK.Web
                 {
                     if (osize == 67)
                     {
-                        Encoding dotNETEncoding = Encoding.GetEncoding("GB2312");
-                        string messge = dotNETEncoding.GetString(downBytes);
-                        chargeTokenExpired(messge);
+                        Encoding gb2312Encoding = Encoding.GetEncoding("GB2312");
+                        string message = gb2312Encoding.GetString(downBytes);
+                        chargeTokenExpired(message);
                     }
                 }
                 int readTotal = osize;
