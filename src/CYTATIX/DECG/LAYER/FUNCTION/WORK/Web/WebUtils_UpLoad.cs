@@ -48,8 +48,8 @@ namespace CYTATIX.DECG.LAYER.FUNCTION.WORK.Web
         {
             // Field values are inserted as they are; a value that contains the boundary line would
             // end the part early.
-            string stuff = "--" + boundary + "\r\nContent-Disposition: form-data; name=\"{0}\"\r\n\r\n{1}\r\n";
-            string item = string.Format(stuff, fieldName, fieldValue);
+            string itemFormat = "--" + boundary + "\r\nContent-Disposition: form-data; name=\"{0}\"\r\n\r\n{1}\r\n";
+            string item = string.Format(itemFormat, fieldName, fieldValue);
             bytesArray.Add(encoding.GetBytes(item));
         }
 
@@ -139,8 +139,8 @@ namespace CYTATIX.DECG.LAYER.FUNCTION.WORK.Web
 
             int length = 0;
             int readLength = 0;
-            string stuff = "--" + boundary + "--\r\n";
-            byte[] endBoundaryBytes = encoding.GetBytes(stuff);
+            string endBoundary = "--" + boundary + "--\r\n";
+            byte[] endBoundaryBytes = encoding.GetBytes(endBoundary);
 
             // The closing boundary is appended to the stored parts, so calling UploadPost twice on
             // one instance sends a body with two closing boundaries.
