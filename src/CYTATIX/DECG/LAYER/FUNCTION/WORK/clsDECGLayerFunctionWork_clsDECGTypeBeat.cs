@@ -21,8 +21,7 @@ namespace CYTATIX.DECG.LAYER.FUNCTION.WORK
             LayerFunctionWork_DECGMainInit_clsDECGTypeBeat_DECGTypeBeatDiagnoisisType(ref DECGTypeBeat.BeatDiagnoisisType);
             LayerFunctionWork_DECGMainInit_clsDECGTypeBeat_DECGTypeBeatArrhythmiaType(ref DECGTypeBeat.BeatArrhythmiaType);
             // The ST list gets one entry per lead, so LeadNum sets its length.
-            int ListSTValueLength = LeadNum;
-            LayerFunctionWork_DECGMainInit_clsDECGTypeBeat_DECGTypeBeatParamLeadSTList(ref DECGTypeBeat.ListSTValue, ListSTValueLength);
+            LayerFunctionWork_DECGMainInit_clsDECGTypeBeat_DECGTypeBeatParamLeadSTList(ref DECGTypeBeat.ListSTValue, LeadNum);
             LayerFunctionWork_DECGMainInit_clsDECGTypeBeat_DECGTypeBeatTemplateType(ref DECGTypeBeat.BeatTemplateType);
         }
         //初始化
@@ -307,7 +306,7 @@ namespace CYTATIX.DECG.LAYER.FUNCTION.WORK
             }
             //搏动类型
             DECGTypeBeatType.BeatType = (short)BeatType_New;
-            DECGTypeBeatType.BeatType_1 = (short)BeatType1_New;
+            DECGTypeBeatType.BeatType_1 = BeatType1_New;
             DECGTypeBeatType.BeatTypePersonSet = BeatTypePersonSet_New;
             // This always returns false, so callers should read the updated fields rather than the
             // return value.
