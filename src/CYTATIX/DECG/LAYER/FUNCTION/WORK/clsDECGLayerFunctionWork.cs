@@ -419,12 +419,12 @@ namespace CYTATIX.DECG.LAYER.FUNCTION.WORK
         /// <param name="MinValue">out:心电图最小值</param> 
         public bool LayerFunctionWork_DECGMain_clsDECGTypeECGDataInformationGet_DECGData_MaxMin(ref Int16[] ListDECGData, int DECGLength, Int16 LeadNO, int DECGIndexStart, int DECGIndexEnd, ref Int16 MaxValue, ref Int16 MinValue)
         {
-            bool SignelResult = false;
+            bool Result = false;
             // A reversed range returns false and leaves MaxValue and MinValue as passed in.
             // Callers must check the result before using them.
             if (DECGIndexEnd < DECGIndexStart)
             {
-                return SignelResult;
+                return Result;
             }
             int tmpStartSelect = DECGLength * (LeadNO - 1);
             Int16 tmpSelectData;
@@ -446,8 +446,8 @@ namespace CYTATIX.DECG.LAYER.FUNCTION.WORK
                 if (tmpSelectData < MinValue)
                     MinValue = tmpSelectData;
             }
-            SignelResult = true;
-            return SignelResult;
+            Result = true;
+            return Result;
         }
 
         /// <summary> 

@@ -48,12 +48,12 @@ namespace CYTATIX.DECG.LAYER.FUNCTION.WORK.DLL
         /// <summary>
         /// 获取类中的函数
         /// </summary>
-        /// <param name="MehtodName">方法名</param>
-        public void GetFunction(string MehtodName)
+        /// <param name="MethodName">方法名</param>
+        public void GetFunction(string MethodName)
         {
             // Gives null for an unknown name, and throws AmbiguousMatchException if the method is
             // overloaded.
-            mi = type.GetMethod(MehtodName);
+            mi = type.GetMethod(MethodName);
         }
         /// <summary>
         /// 运行方法
